@@ -68,3 +68,15 @@ namespace VSBackupVista
 }
 
 #pragma warning restore 1591
+
+namespace VSBackupVista
+{
+    /// <summary>
+    /// Event source of CVSBackup. The provider subscribes through its add_/remove_ methods, so the
+    /// interface itself names no events.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface _IVSBackupEvents_Event
+    {
+    }
+}

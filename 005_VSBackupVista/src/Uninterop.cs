@@ -118,8 +118,25 @@ namespace VSBackupVista
 
         public void Dispose()
         {
-            this.Finalize();
+            this.Cleanup();
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unadvises every sink still connected and releases the connection point.
+        /// </summary>
+        private void Cleanup()
+        {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint == null)
+                    return;
+                foreach (_IVSBackupEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                    this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
+            }
         }
     }
 
