@@ -363,9 +363,8 @@ namespace DorbeVex.Common
         /// </summary>
         private static Image LoadImageFile(string fileName)
         {
-            // The path is joined with a literal backslash, so fileName is expected to be relative
-            // to ImagesPath, with no leading separator.
-            FileInfo info = new FileInfo(ImagesPath + @"\" + fileName);
+            // fileName is relative to ImagesPath, with no leading separator.
+            FileInfo info = new FileInfo(Path.Combine(ImagesPath, fileName));
             Image image;
             if (info.Exists)
             {
@@ -390,7 +389,7 @@ namespace DorbeVex.Common
 
         private static Bitmap LoadBitmapFile(string fileName)
         {
-            FileInfo info = new FileInfo(ImagesPath + @"\" + fileName);
+            FileInfo info = new FileInfo(Path.Combine(ImagesPath, fileName));
             Bitmap image;
             if (info.Exists)
             {
@@ -415,7 +414,7 @@ namespace DorbeVex.Common
 
         private static Icon LoadIconFile(string fileName)
         {
-            FileInfo info = new FileInfo(ImagesPath + @"\" + fileName);
+            FileInfo info = new FileInfo(Path.Combine(ImagesPath, fileName));
             Icon image;
             if (info.Exists)
             {
