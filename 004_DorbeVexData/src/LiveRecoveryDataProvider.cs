@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DorbeVex.Library.LiveRecovery;
 using DorbeVex.Common;
-using System.Data.OleDb;
+using Stubs.OleDb;
 using System.Data;
 
 namespace DorbeVex.Data

@@ -2,7 +2,7 @@ namespace DorbeVex.Common {
     using System;
     using System.Collections.Generic;
     using System.Data;
-    using System.Data.OleDb;
+    using Stubs.OleDb;
     using System.Text;
     using System.IO;
 

@@ -1,5 +1,5 @@
 using System.Collections.Specialized;
-using System.Data.OleDb;
+using Stubs.OleDb;
 using System.IO;
 using DorbeVex.Common;
 using VALSAFENLibrary.ValsafenClasses;
