@@ -194,7 +194,9 @@ namespace DorbeVex.Common
             }
             catch
             {
-                return false;
+                // The access rule can fail where the folder itself was made (no ACLs on the
+                // platform, no account of that name): the folder is what the callers need.
+                return Directory.Exists(path);
             }
         }
         #endregion

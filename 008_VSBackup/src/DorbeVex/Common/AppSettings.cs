@@ -763,16 +763,16 @@ namespace DorbeVex.Common{
                 try
                 {
                     String pathToLogs = String.Empty;
-                    StringBuilder dest = new StringBuilder();
+                    StringBuilder dest = new StringBuilder(255);
                     // Expansion is capped at 255 characters by the buffer size passed here.
                     Services.ExpandEnvironmentStrings(resultPath, dest, 255);
                     pathToLogs = dest.ToString();
                     // Half resolve path
                     string val = new Regex(@"\%\w+\%").Match(pathToLogs).Value;
-                    // When no variable remains, val is empty and String.Replace throws on an empty
-                    // search string. The catch below then moves on to the raw setting.
-                    pathToLogs = pathToLogs.Replace(val, AppSettings.GetSettings(
-                        new Regex(@"\w+").Match(val).Value));
+                    // A variable left after the expansion is replaced by the setting of that name.
+                    if (val.Length > 0)
+                        pathToLogs = pathToLogs.Replace(val, AppSettings.GetSettings(
+                            new Regex(@"\w+").Match(val).Value));
 
                     if (!Services.CreatePathIfNotExist(pathToLogs))
                         throw new IOException(string.Format("Cannot create output directory for logs with path [{0}]", pathToLogs));
