@@ -763,7 +763,7 @@ namespace DorbeVex.Common{
                 try
                 {
                     String pathToLogs = String.Empty;
-                    StringBuilder dest = new StringBuilder();
+                    StringBuilder dest = new StringBuilder(255);
                     // Expansion is capped at 255 characters by the buffer size passed here.
                     Services.ExpandEnvironmentStrings(resultPath, dest, 255);
                     pathToLogs = dest.ToString();
