@@ -13,6 +13,9 @@ static const char *find_var(const char *name, size_t len)
     for (char **e = environ; len && *e; e++)
         if (strncasecmp(*e, name, len) == 0 && (*e)[len] == '=')
             return *e + len + 1;
+    /* Windows always defines TEMP and TMP: here they are the system's temporary folder. */
+    if ((len == 4 && strncasecmp(name, "TEMP", 4) == 0) || (len == 3 && strncasecmp(name, "TMP", 3) == 0))
+        return getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp";
     return NULL;
 }
 
