@@ -39,7 +39,7 @@ namespace DorbeVex.Data
                 param2.Value = config.LocalFolder;
                 param3.Value = config.RemoteFolder;
                 param4.Value = config.RemoteSystem;
-                DBManager.ExecuteNonQuery(cmd, ps);
+                DBManager.ExecuteNonQuery(cmd.CommandText, param1.Value, param2.Value, param3.Value, param4.Value);
             }
 
         }

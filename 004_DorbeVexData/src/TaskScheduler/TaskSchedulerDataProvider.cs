@@ -1,8 +1,8 @@
 using System;
 using System.Data;
-using VALSAFENLibrary.TaskSheduler;
+using SOSLibrary.TaskSheduler;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
+using static DorbeVex.Common.Settings;
 using DorbeVex.Integration.Scheduler;
 using DorbeVex.Library.TaskSheduler;
 using Resources=DorbeVex.Common.Resources;
