@@ -94,7 +94,7 @@ namespace SOSLibrary.TaskSheduler
                     cmbN.Items.AddRange(CultureInfo.CurrentCulture.DateTimeFormat.DayNames);
                     break;
                 case Frequency.Monthly:
-                    lblN.Text = "Day of the month:";
+                    lblN.Text = "On day:";
                     for (int i = 1; i <= 31; i++)
                         cmbN.Items.Add(i);
                     break;
