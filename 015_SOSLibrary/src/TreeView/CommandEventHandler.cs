@@ -1,0 +1,4 @@
+namespace SOSLibrary.TreeView
+{
+    public delegate void CommandEventHandler(object sender, CommandEventArgs args);
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace SOSLibrary.TreeView.RecoveryProviders
+{
+    public class RecoveryInfoCollection : List<RecoveryInfo>
+    {
+    }
+}
