@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
 using System.Collections.Generic;
 using System.Text;
 using System.Collections.Specialized;

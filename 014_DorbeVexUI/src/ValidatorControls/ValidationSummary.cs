@@ -118,7 +118,7 @@ namespace DorbeVex.UI.ValidatorControls
 			// Any text means at least one error was found, so firstInvalidControl is set here.
 			if (errors.Length != 0)
 			{
-                VALSAFENMessageBox.Show((ContainerControl)_containerControl.ParentForm, errors, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                SOSMessageBox.Show((ContainerControl)_containerControl.ParentForm, errors, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
 				firstInvalidControl.Focus();
 				return false;
