@@ -295,9 +295,14 @@ namespace DorbeVex.UI.Controls
 			try
 			{
 				intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)) * Columns.Count);
+				// The message fails where the list has no native header (under Mono); the columns'
+				// DisplayIndex holds the same order.
 				if (NativeInterop.SendMessage(Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(Columns.Count), intPtr).ToInt32() == 0)
 				{
-					return null;
+					array = new int[Columns.Count];
+					foreach (System.Windows.Forms.ColumnHeader column in Columns)
+						array[column.DisplayIndex] = column.Index;
+					return array;
 				}
 				array = new int[Columns.Count];
 				Marshal.Copy(intPtr, array, 0, Columns.Count);
@@ -379,23 +384,6 @@ namespace DorbeVex.UI.Controls
 				}
 			}
 			base.WndProc(ref m);
-		}
-		protected override void OnMouseUp(MouseEventArgs e)
-		{
-			base.OnMouseUp(e);
-			if (View == View.Details && MouseButtons.Left == e.Button)
-			{
-				EditSubitemAt(new Point(e.X, e.Y));
-			}
-		}
-		private void EditSubitemAt(Point p)
-		{
-			ListViewItem item;
-			int subItemAt = GetSubItemAt(p, out item);
-			if (subItemAt >= 0)
-			{
-				OnSubItemClicked(new SubItemEventArgs(subItemAt, item));
-			}
 		}
 		public void EditSubItem(int subItemIndex, ListViewItem listViewItem, Control editControl, Action<SubItemEndEditingEventArgs> editDoneCallback)
 		{

@@ -15,13 +15,13 @@ namespace DorbeVex.UI.ValidatorControls
         private string _customError = string.Empty;
 
         /// <summary>
-        /// With a custom error set, that single message is the only error returned; otherwise the
-        /// list is empty and subclasses supply their own messages.
+        /// With a custom error set, that single message is the only error returned when the value
+        /// fails; otherwise the list is empty and subclasses supply their own messages.
         /// </summary>
         public virtual StringCollection GetErrors(string validationString)
         {
             var res = new StringCollection();
-            if (_customError != string.Empty) res.Add(_customError);
+            if (_customError != string.Empty && !IsValidAll(validationString)) res.Add(_customError);
             return res;
         }
 

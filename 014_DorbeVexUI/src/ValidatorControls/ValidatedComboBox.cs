@@ -55,6 +55,7 @@ namespace DorbeVex.UI.ValidatorControls
             this.SetValidatingControl(ucFilteredComboBox);
 
             ucFilteredComboBox.SelectionChangeCommitted += ucFilteredComboBox_SelectionChangeCommitted;
+            ucFilteredComboBox.TextChanged += delegate { this.OnTextChanged(EventArgs.Empty); };
         }
 
         /// <summary>

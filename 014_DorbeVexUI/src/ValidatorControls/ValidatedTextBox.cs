@@ -37,6 +37,7 @@ namespace DorbeVex.UI.ValidatorControls
             this.InitializeComponent();
             // This must follow InitializeComponent, which creates the inner text box.
             this.SetValidatingControl(ucFilteredTextBox);
+            ucFilteredTextBox.TextChanged += delegate { this.OnTextChanged(EventArgs.Empty); };
         }
 
         /// <summary>

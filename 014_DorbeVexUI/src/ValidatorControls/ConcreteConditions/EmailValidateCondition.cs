@@ -3,7 +3,7 @@ using DorbeVex.Common.Logging;
 namespace DorbeVex.UI.ValidatorControls.ConcreteConditions
 {
     /// <summary>
-    /// A valid address needs at least 5 characters, must match the pattern at its start, and may
+    /// A valid address needs at least 5 characters, must match the pattern as a whole, and may
     /// contain only ASCII letters, digits, "-", "@", "_" and ".".
     /// </summary>
     public class EmailValidateCondition : CompositeCondition
@@ -11,9 +11,7 @@ namespace DorbeVex.UI.ValidatorControls.ConcreteConditions
         public EmailValidateCondition()
         {
             Conditions.Add(new LengthMinCondition() { MinLength = 5 });
-            // The pattern has no end anchor, so trailing text after a matching prefix is not
-            // rejected by this rule.
-            Conditions.Add(new RegexCondition() { RegexPattern = @"^\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" });
+            Conditions.Add(new RegexCondition() { RegexPattern = @"^\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$" });
             Conditions.Add(new CharEnumCondition {  AllowedSymbols = AllowedSymbols.EnLetters | AllowedSymbols.Digits | AllowedSymbols.Custom,
                                                     CustomChars = "-@_."});
         }

@@ -7,12 +7,9 @@ namespace DorbeVex.UI.ValidatorControls.ConcreteConditions
     /// </summary>
     public class PasswordValidateCondition : PasswordInputCondition
     {
-        /// <summary>
-        /// The minLength argument is not used; this constructor always sets a minimum of 5.
-        /// </summary>
         public PasswordValidateCondition(int minLength)
         {
-            AddConditions(5);
+            AddConditions(minLength);
         }
 
         public PasswordValidateCondition()

@@ -25,11 +25,10 @@ namespace DorbeVex.UI.ValidatorControls.ConcreteConditions
 				AllowedSymbols.Custom;
 			cndEnum.CustomChars = "._-";
 
-			// The "|" splits this into two alternatives, so "^" binds only to the dotted-quad part
-			// and "$" only to the host-name part.
+			// A dotted quad or a host name, either as the whole input.
 			cndRegex.RegexPattern =
-				@"^(([01]?\d?\d|2[0-4]\d|25[0-5])\.){3}([01]?\d?\d|2[0-4]\d|25[0-5])" +
-				@"|([0-9a-z_!~*'()-]+\.)*([0-9a-z][0-9a-z-]{0,61})?[0-9a-z](\.[a-z]{2,6})?$";
+				@"^((([01]?\d?\d|2[0-4]\d|25[0-5])\.){3}([01]?\d?\d|2[0-4]\d|25[0-5])" +
+				@"|([0-9a-z_!~*'()-]+\.)*([0-9a-z][0-9a-z-]{0,61})?[0-9a-z](\.[a-z]{2,6})?)$";
 
 			Conditions.Add(cndMinLength);
 			Conditions.Add(cndEnum);
