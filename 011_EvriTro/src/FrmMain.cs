@@ -17,7 +17,7 @@ namespace EvriTro {
 	/// Hidden tray form that owns the watcher and hands its events to ProtectEngine. It refreshes
 	/// the watch list every 15000 ms and whenever message 1077 arrives.
 	/// </summary>
-	public class FrmMain : VALSAFENForm {
+	public class FrmMain : SOSForm {
         /// <summary>
         /// WndProc refreshes the watch list when a message with this number arrives.
         /// </summary>

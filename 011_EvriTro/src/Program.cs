@@ -19,7 +19,7 @@ namespace EvriTro
             // Exactly two arguments are required: the login, then the application name. With any
             // other count, Main returns before hooking handlers or creating the form.
             if (args.Length != 2) {
-                VALSAFENMessageBox.Show(null,
+                SOSMessageBox.Show(null,
                                    "Wrong parameters count. Application is terminating its work",
                                    "LiveProtect",
                                    MessageBoxButtons.OK, MessageBoxIcon.Error); 

@@ -160,14 +160,14 @@ namespace CyveTix.Backup
                     // not exceeded.
                     if (!step1.ExistSelectedItems())
                     {
-                        VALSAFENMessageBox.Show(
+                        SOSMessageBox.Show(
                             this,
                             Resources.MB_OnlineWizard_No_files_selected);
                         return;
                     }
                     if (step1.IsCalculating)
                     {
-                        VALSAFENMessageBox.Show(
+                        SOSMessageBox.Show(
                             this,
                             Resources.MB_OnlineWizard_Calculating_size);
                         return;
@@ -304,7 +304,7 @@ namespace CyveTix.Backup
             {
                 scanSettings = scanSettingsRepository.New();
                 scanSettingsRepository.Save(scanSettings);
-                if (DialogResult.Yes != VALSAFENMessageBox.Show(this,Resources.OnlineBackupContainer_BackupWizardContainer_Activated_So_Simple_File_Select_message, Resources.OnlineBackupContainer_BackupWizardContainer_Activated_So_Simple_File_Select, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+                if (DialogResult.Yes != SOSMessageBox.Show(this,Resources.OnlineBackupContainer_BackupWizardContainer_Activated_So_Simple_File_Select_message, Resources.OnlineBackupContainer_BackupWizardContainer_Activated_So_Simple_File_Select, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
                     return;
                 }

@@ -148,7 +148,7 @@ namespace CyveTix.Recovery
                 // Next stays blocked while the index is stale, even if no refresh is running.
                 if(this.recoveryService.RefreshRequired)
                 {
-                    VALSAFENMessageBox.Show(
+                    SOSMessageBox.Show(
                         this, 
                         string.Format(Resources.MB_RecoveryInfoInconsistantData, Settings.Application.ApplicationName), 
                         Settings.Application.ApplicationName, 
@@ -211,7 +211,7 @@ namespace CyveTix.Recovery
 
             if(result == RefreshDataResult.ErrorRefreshFromServer)
             {
-                VALSAFENMessageBox.Show(
+                SOSMessageBox.Show(
                     this,
                     string.Format(Resources.MB_ErrorRefreshFromServer, Settings.Application.ApplicationName),
                     MessageBoxButtons.OK,

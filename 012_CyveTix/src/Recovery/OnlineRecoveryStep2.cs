@@ -200,7 +200,7 @@ namespace CyveTix.Recovery
         {
             if (this.RecoverList.Count == 0)
             {
-                VALSAFENMessageBox.Show(
+                SOSMessageBox.Show(
                     this,
                     Resources.MB_OnlineRecovery_PleaseSelectFile,
                     Resources.MB_OnlineRecovery_FileNotSelect,
@@ -221,7 +221,7 @@ namespace CyveTix.Recovery
 
         public override void LoadValuesFailed()
         {
-            VALSAFENMessageBox.Show(
+            SOSMessageBox.Show(
                 this,
                 Resources.MB_OnlineRecovery_SearchResultNoResults,
                 Resources.MB_OnlineRecovery_SearchResult,

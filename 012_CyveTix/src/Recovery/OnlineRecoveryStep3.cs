@@ -135,7 +135,7 @@ namespace CyveTix.Recovery
             // An empty destination path blocks Next.
             if (this.UcRecoveryPath.RecoveryPath.Length == 0)
             {
-                VALSAFENMessageBox.Show(
+                SOSMessageBox.Show(
                     this,
                     Resources.MB_OnlineRecovery_PleaseSelectLocation,
                     Settings.Application.ApplicationCaption,

@@ -194,7 +194,7 @@ namespace CyveTix.SmartScanner
 
         private void btnAcceptResults_Click(object sender, EventArgs e)
         {
-            DialogResult dr = DorbeVex.UI.VALSAFENMessageBox.Show(this, "Apply the scan results to your backup set? You can modify your backup set at any time. Click OK to accept.", "So Simple File Select", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+            DialogResult dr = DorbeVex.UI.SOSMessageBox.Show(this, "Apply the scan results to your backup set? You can modify your backup set at any time. Click OK to accept.", "So Simple File Select", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
             // Cancel leaves the dialog open and the scan running.
             if (dr == DialogResult.Cancel)
                 return;
@@ -206,7 +206,7 @@ namespace CyveTix.SmartScanner
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            if (DialogResult.No == DorbeVex.UI.VALSAFENMessageBox.Show(this, "Discard results and close So Simple File Select? You can restart So Simple File Select by clicking \"Scan my system\" at any time.", "So Simple File Select", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            if (DialogResult.No == DorbeVex.UI.SOSMessageBox.Show(this, "Discard results and close So Simple File Select? You can restart So Simple File Select by clicking \"Scan my system\" at any time.", "So Simple File Select", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 return;
             this.smartScanner.ScanStop();
             this.lblScanning.Visible = false;
@@ -257,7 +257,7 @@ namespace CyveTix.SmartScanner
 
         private void btnModifyScanSettings_Click(object sender, EventArgs e)
         {
-            DorbeVex.UI.VALSAFENMessageBox.Show(this, "Please note that modifying any scan settings will restart scanning and reset your previous scan results (if any).", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            DorbeVex.UI.SOSMessageBox.Show(this, "Please note that modifying any scan settings will restart scanning and reset your previous scan results (if any).", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             // A borderless black form at 40% opacity dims this dialog while the settings dialog is
             // open. The using block removes it when that dialog closes.
             using (Form overlayForm = new Form())

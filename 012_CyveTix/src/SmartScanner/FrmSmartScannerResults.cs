@@ -9,6 +9,8 @@ using DorbeVex.Common;
 using DorbeVex.Library.Core;
 using DorbeVex.Library.FileSystem.SmartScanner;
 using DorbeVex.UI;
+using SOSListView = DorbeVex.UI.Controls.ListView;
+using SortDirectionChangeEventArgs = DorbeVex.UI.Controls.SortDirectionChangeEventArgs;
 using Resources = DorbeVex.Common.Resources;
 
 namespace CyveTix.SmartScanner {
