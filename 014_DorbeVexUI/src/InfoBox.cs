@@ -55,9 +55,6 @@ namespace DorbeVex.UI
             }
         }
 
-        /// <summary>
-        /// The text as RTF; without AllowBold, bold runs show in the regular weight.
-        /// </summary>
         public string Rtf
         {
             get { return _rtf; }
@@ -65,13 +62,27 @@ namespace DorbeVex.UI
             {
                 _rtf = value;
                 _text.Rtf = value;
-                if (!_allowBold)
-                {
-                    _text.SelectAll();
-                    _text.SelectionFont = new Font(_text.Font, FontStyle.Regular);
-                    _text.Select(0, 0);
-                }
+                Format();
             }
+        }
+
+        /// <summary>
+        /// The text takes the box's ForeColor; without AllowBold, bold runs show in the regular
+        /// weight.
+        /// </summary>
+        private void Format()
+        {
+            _text.SelectAll();
+            _text.ForeColor = ForeColor;
+            if (!_allowBold)
+                _text.SelectionFont = new Font(_text.Font, FontStyle.Regular);
+            _text.Select(0, 0);
+        }
+
+        protected override void OnForeColorChanged(EventArgs e)
+        {
+            base.OnForeColorChanged(e);
+            Format();
         }
 
         protected override void OnBackColorChanged(EventArgs e)
