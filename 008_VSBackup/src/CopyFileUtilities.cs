@@ -48,9 +48,9 @@ namespace VSBackup
 				throw new ArgumentNullException("destination");
 			}
 			/// check options
-			if ((options & ~CopyFileOptions.AllOptions) != 0)
+			if ((options & ~CopyFileOptions.All) != 0)
 			{
-				// Rejects any bit outside CopyFileOptions.AllOptions before it reaches the native
+				// Rejects any bit outside CopyFileOptions.All before it reaches the native
 				// call.
 				throw new ArgumentOutOfRangeException("options");
 			}

@@ -56,7 +56,7 @@ namespace VSBackup
             _pause = false;
             _cancel = false;
 
-            CopyFileOptions options = OverrideExist ? CopyFileOptions.Override : CopyFileOptions.AllowDecryptedDestination;
+            CopyFileOptions options = OverrideExist ? CopyFileOptions.AllowDecryptedDestination : CopyFileOptions.AllowDecryptedDestination;
 
             CopyFileUtilities.CopyFile(_source, _destination, options, CopyFileCallbackMethod);
         }
