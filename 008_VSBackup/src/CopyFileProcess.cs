@@ -77,9 +77,9 @@ namespace VSBackup
             else
             {
                 // The NormalCopy overload without parameters catches every exception and returns
-                // false, but Copy ignores that result. A failed direct copy therefore still
-                // reports Success unless it was cancelled.
-                NormalCopy();
+                // false; a failed direct copy that was not cancelled is reported as an error.
+                if (!NormalCopy() && !_cancel)
+                    throw new IOException("Can't copy " + _oldFileName + " to " + _newFileName + ".");
 
                 if (_cancel)
                     return CopyResult.Cancelled;

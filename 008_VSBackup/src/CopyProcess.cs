@@ -308,7 +308,9 @@ namespace VSBackup
 
 		public void Resume()
 		{
-			if (!IsActive)
+			// Only a paused copy is resumed: Thread.Resume throws for a thread that is not
+			// suspended, as when CancelCopy (Cancel, then Resume) stops a running copy.
+			if (!IsActive || (_copyThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) == 0)
 				return;
 
 			string sMess;

@@ -9,7 +9,7 @@ namespace VSBackup
     public class NormalCopyFileProcess
     {
         /// <summary>
-        /// Shared by all instances; when false the copy uses AllowDecryptedDestination.
+        /// Shared by all instances; when false the copy fails if the destination exists.
         /// </summary>
         public static bool OverrideExist = false;
 
@@ -56,7 +56,7 @@ namespace VSBackup
             _pause = false;
             _cancel = false;
 
-            CopyFileOptions options = OverrideExist ? CopyFileOptions.AllowDecryptedDestination : CopyFileOptions.AllowDecryptedDestination;
+            CopyFileOptions options = OverrideExist ? CopyFileOptions.AllowDecryptedDestination : CopyFileOptions.AllowDecryptedDestination | CopyFileOptions.FailIfDestinationExists;
 
             CopyFileUtilities.CopyFile(_source, _destination, options, CopyFileCallbackMethod);
         }

@@ -12,6 +12,9 @@ namespace VSBackup
             get
             {
                 OperatingSystem os = Environment.OSVersion;
+                // Mono on Linux says Unix with the kernel's version; stubs/VSS serves as Windows' VSS.
+                if (os.Platform == PlatformID.Unix)
+                    os = new OperatingSystem(PlatformID.Win32NT, os.Version);
                 if (os.Platform == PlatformID.Win32NT &&
                     os.Version.Major == 5 && os.Version.Minor == 1)
                 {
