@@ -37,3 +37,10 @@ CREATE TABLE tbl_Recover (
     tVlistpk INT,
     tDeltapk INT
 );
+
+-- The online accounts signed in on this computer, as the server gave them (SOSLibrary.Account).
+CREATE TABLE tbl_account (
+    id_account BIGINT PRIMARY KEY,
+    tUsername TEXT,
+    nSpaceKb BIGINT
+);

@@ -1,0 +1,11 @@
+namespace DorbeVex.Library.AuthenticationUser
+{
+    public enum LoginResult
+    {
+        OK,
+        NoInternetConnection,
+        NoServerResponse,
+        UnknownError,
+        WrongUsernameOrPassword
+    }
+}
