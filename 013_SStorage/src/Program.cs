@@ -11,7 +11,7 @@ namespace SStorage
 {
     public class Program
     {
-        private static Mutex mutex;
+        private static FileStream instanceLock;
         private static string sosFile;
 
         [STAThread]
@@ -59,11 +59,12 @@ namespace SStorage
 
         static bool IsInstanceExists()
         {
-            bool createdNew;
             // The name includes the version, so different versions do not block each other. The
-            // static field keeps the mutex reachable for the whole run.
-            mutex = new Mutex(false, Application.ProductName + " " + Application.ProductVersion, out createdNew);
-            return !createdNew;
+            // static field keeps the lock file open for the whole run. A locked file, as Mono's
+            // named Mutex is not shared between processes.
+            instanceLock = new FileStream(Path.Combine(Path.GetTempPath(), Application.ProductName + " " + Application.ProductVersion + ".lock"), FileMode.OpenOrCreate);
+            try { instanceLock.Lock(0, 1); } catch (IOException) { return true; }
+            return false;
         }
     }
 }

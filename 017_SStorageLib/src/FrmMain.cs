@@ -1,0 +1,167 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DorbeVex.Common;
+using DorbeVex.Library.AuthenticationUser;
+using DorbeVex.UI;
+using DorbeVex.UI.ValidatorControls;
+using DorbeVex.UI.ValidatorControls.ConcreteConditions;
+using SOSLibrary;
+
+namespace SStorageLib
+{
+    /// <summary>
+    /// The main window of SStorage: the sign-in view, and the home view once a user is signed in.
+    /// </summary>
+    public class FrmMain : SOSForm
+    {
+        private Panel pnlSignIn;
+        private Label lblLogin;
+        private ValidatedTextBox txtLogin;
+        private Label lblPassword;
+        private ValidatedTextBox txtPassword;
+        private ColorButton btnSignIn;
+        private Panel pnlHome;
+        private Label lblAccount;
+        /// <summary>
+        /// One button per wizard goes here. After a wizard, its FinishResult decides:
+        /// CloseApplication closes the window, Logout signs out, the others return home.
+        /// </summary>
+        private FlowLayoutPanel pnlWizards;
+        private ColorButton btnSignOut;
+        private ValidationSummary ucValidationSummary;
+
+        public FrmMain()
+        {
+            InitializeComponent();
+            TitleText = Settings.Application.ApplicationCaption;
+            ShowHome(false);
+        }
+
+        private void ShowHome(bool signedIn)
+        {
+            pnlSignIn.Visible = !signedIn;
+            pnlHome.Visible = signedIn;
+            if (signedIn)
+                lblAccount.Text = "Signed in as " + Global.Account.Login;
+            else
+                txtPassword.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Only an active account signs in, and its session is saved as ClientAPI.Login saves it;
+        /// otherwise the reason is shown.
+        /// </summary>
+        private void btnSignIn_Click(object sender, EventArgs e)
+        {
+            if (!ucValidationSummary.IsValid())
+                return;
+            LoginResult result = AuthManager.Authentication(txtLogin.Text, txtPassword.Text);
+            if (result != LoginResult.OK || AuthManager.AccountStatus != UserAccountStatus.Active)
+            {
+                SOSMessageBox.Show(this, GetReason(result), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            Settings.Username = Global.Login;
+            Settings.Session.AutoLogin = true;
+            Settings.Session.LastLogin = txtLogin.Text;
+            Settings.Session.Save();
+            Global.Account = new Account(txtLogin.Text, txtPassword.Text);
+            ShowHome(true);
+        }
+
+        private static string GetReason(LoginResult result)
+        {
+            switch (result)
+            {
+                case LoginResult.OK:
+                    return AuthManager.AccountStatus == UserAccountStatus.Expired ? Resources.AccountExpired : Resources.AccountDisabled;
+                case LoginResult.WrongUsernameOrPassword:
+                    return Resources.WrongLoginOrPassword;
+                case LoginResult.NoInternetConnection:
+                    return Resources.NoInternetConnection;
+                case LoginResult.NoServerResponse:
+                    return Resources.LoginServerError;
+                default:
+                    return Resources.UnexpectedError;
+            }
+        }
+
+        private void btnSignOut_Click(object sender, EventArgs e)
+        {
+            Global.Account = null;
+            ShowHome(false);
+        }
+
+        private void InitializeComponent()
+        {
+            this.pnlSignIn = new Panel();
+            this.lblLogin = new Label();
+            this.txtLogin = new ValidatedTextBox();
+            this.lblPassword = new Label();
+            this.txtPassword = new ValidatedTextBox();
+            this.btnSignIn = new ColorButton();
+            this.pnlHome = new Panel();
+            this.lblAccount = new Label();
+            this.pnlWizards = new FlowLayoutPanel();
+            this.btnSignOut = new ColorButton();
+            this.ucValidationSummary = new ValidationSummary();
+            // 
+            // pnlSignIn
+            // 
+            this.pnlSignIn.Controls.AddRange(new Control[] { this.lblLogin, this.txtLogin, this.lblPassword, this.txtPassword, this.btnSignIn });
+            this.pnlSignIn.Dock = DockStyle.Fill;
+            this.lblLogin.Location = new Point(20, 24);
+            this.lblLogin.Size = new Size(80, 20);
+            this.lblLogin.Text = "Login:";
+            this.txtLogin.Location = new Point(110, 20);
+            this.txtLogin.Size = new Size(200, 22);
+            this.txtLogin.TabIndex = 0;
+            this.txtLogin.InputCondition = new LoginInputCondition();
+            this.txtLogin.ValidatingCondition = new LoginValidateCondition();
+            this.txtLogin.ValidatingName = "Login";
+            this.lblPassword.Location = new Point(20, 58);
+            this.lblPassword.Size = new Size(80, 20);
+            this.lblPassword.Text = "Password:";
+            this.txtPassword.Location = new Point(110, 54);
+            this.txtPassword.Size = new Size(200, 22);
+            this.txtPassword.TabIndex = 1;
+            this.txtPassword.PasswordChar = '*';
+            this.txtPassword.InputCondition = new PasswordInputCondition();
+            this.txtPassword.ValidatingCondition = new PasswordValidateCondition();
+            this.txtPassword.ValidatingName = "Password";
+            this.btnSignIn.Location = new Point(210, 92);
+            this.btnSignIn.Size = new Size(100, 28);
+            this.btnSignIn.TabIndex = 2;
+            this.btnSignIn.Text = "Sign in";
+            this.btnSignIn.Click += new EventHandler(this.btnSignIn_Click);
+            // 
+            // pnlHome
+            // 
+            this.pnlHome.Controls.AddRange(new Control[] { this.lblAccount, this.pnlWizards, this.btnSignOut });
+            this.pnlHome.Dock = DockStyle.Fill;
+            this.lblAccount.Location = new Point(20, 24);
+            this.lblAccount.Size = new Size(290, 20);
+            this.pnlWizards.Location = new Point(20, 50);
+            this.pnlWizards.Size = new Size(290, 36);
+            this.btnSignOut.Location = new Point(210, 92);
+            this.btnSignOut.Size = new Size(100, 28);
+            this.btnSignOut.Text = "Sign out";
+            this.btnSignOut.Click += new EventHandler(this.btnSignOut_Click);
+            // 
+            // ucValidationSummary
+            // 
+            this.ucValidationSummary.ContainerControl = this;
+            // 
+            // FrmMain
+            // 
+            this.AcceptButton = this.btnSignIn;
+            this.ClientSize = new Size(340, 140);
+            this.Controls.Add(this.pnlSignIn);
+            this.Controls.Add(this.pnlHome);
+            this.FormBorderStyle = FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.StartPosition = FormStartPosition.CenterScreen;
+        }
+    }
+}
