@@ -99,8 +99,8 @@ namespace DorbeVex.Library.FileSystem.SmartScanner
                             continue;
                         }
                         foreach (SmartScannerAccumulator accumulator in accumulators)
-                            if (accumulator.Scan == scan && accumulator.Matches((FileInfo)entry))
-                                accumulator.Add(new Node(entry, folder, accumulator));
+                            if (accumulator.Matches((FileInfo)entry))
+                                accumulator.Add(new Node(entry, folder, accumulator), scan);
                     }
                 }
                 catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
@@ -115,18 +115,11 @@ namespace DorbeVex.Library.FileSystem.SmartScanner
                 }
             }
             Report(scan, accumulators, progress);
-            lock (settings)
-            {
-                bool completed = false;
-                foreach (SmartScannerAccumulator accumulator in accumulators)
-                    if (accumulator.Scan == scan)
-                    {
-                        accumulator.Scan = null;
-                        completed = true;
-                    }
-                if (completed && !IsScanning)
-                    owner.BeginInvoke(new EventHandler(OnScanComplete), new object[] { this, EventArgs.Empty });
-            }
+            bool completed = false;
+            foreach (SmartScannerAccumulator accumulator in accumulators)
+                completed |= accumulator.Finish(scan);
+            if (completed)
+                owner.BeginInvoke(new EventHandler(OnScanComplete), new object[] { this, EventArgs.Empty });
         }
 
         private void Report(object scan, SmartScannerAccumulator[] accumulators, Action<SmartScannerAccumulator> progress)
@@ -136,9 +129,12 @@ namespace DorbeVex.Library.FileSystem.SmartScanner
                     owner.BeginInvoke(progress, new object[] { accumulator });
         }
 
+        /// <summary>
+        /// Runs on the owner's thread; while another scan runs, that one raises ScanComplete when it ends.
+        /// </summary>
         private void OnScanComplete(object sender, EventArgs e)
         {
-            if (ScanComplete != null)
+            if (!IsScanning && ScanComplete != null)
                 ScanComplete(this, e);
         }
     }

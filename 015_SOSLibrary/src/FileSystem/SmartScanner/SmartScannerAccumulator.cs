@@ -78,9 +78,14 @@ namespace DorbeVex.Library.FileSystem.SmartScanner
             return FilterFileExtension.Matches(file.Extension) && FilterFileSize.Matches((ulong)file.Length);
         }
 
-        internal void Add(Node node)
+        /// <summary>
+        /// Adds a file found by the given scan, unless the accumulator was stopped or restarted.
+        /// </summary>
+        internal void Add(Node node, object scan)
         {
-            lock (nodes) nodes.Add(node);
+            lock (nodes)
+                if (Scan == scan)
+                    nodes.Add(node);
         }
 
         internal void Remove(Node node)
@@ -93,9 +98,26 @@ namespace DorbeVex.Library.FileSystem.SmartScanner
         /// </summary>
         internal void Start(object scan)
         {
-            lock (nodes) nodes.Clear();
+            lock (nodes)
+            {
+                nodes.Clear();
+                Scan = scan;
+            }
             Enabled = true;
-            Scan = scan;
+        }
+
+        /// <summary>
+        /// Ends the given scan; false when it was stopped or another scan has started since.
+        /// </summary>
+        internal bool Finish(object scan)
+        {
+            lock (nodes)
+            {
+                if (Scan != scan)
+                    return false;
+                Scan = null;
+                return true;
+            }
         }
 
         private List<Node> CheckedFiles()
