@@ -426,6 +426,8 @@ namespace LocalBackupLib
         RestoreSettingsPage = 13,
         RestoreDestinationPage = 14,
         RestoreProgressPage = 15,
+        BackupSsettingsPage = BackupSettingsPage,
+        BackupScheduletPage = BackupSchedulingPage,
     }
     
     public enum _WizardControlEnum
@@ -437,6 +439,12 @@ namespace LocalBackupLib
         ControlRadioCreateIncFromNew = 4,
         ControlRadioCreateIncFromExisting = 5,
         ControlListSelectBackupFileset = 6,
+        OnControlLeave = ControlNone,
+        OnRbFullBackupControlEnter = ControlRadioFullBackup,
+        OnRbIncBackupControlEnter = ControlRadioIncBackup,
+        OnCmbManageScheduleControlEnter = ControlRadioManageSchedules,
+        OnRbCreateIncBackupControlEnter = ControlRadioCreateIncFromNew,
+        OnCmbExistingBackupToCreateIncControlEnter = ControlListSelectBackupFileset,
     }
     
     /// <summary>
