@@ -1,0 +1,16 @@
+// Stand-in for the LocalBackup helper COM class (LocalBackupLib.LocalBackupHelperClass, CLSID
+// 44C656E6), whose ComImport class in 002 Mono can't create: the same name, managed. A caller that
+// references 002 too takes 002 under an alias, so that this class is the one its name reaches.
+namespace LocalBackupLib
+{
+    using System.IO;
+
+    public class LocalBackupHelperClass
+    {
+        /// <summary>Deletes the backup file, which holds every backup of its set.</summary>
+        public void RemoveBackupSets(string bstrFullPathToBackup)
+        {
+            File.Delete(bstrFullPathToBackup);
+        }
+    }
+}
