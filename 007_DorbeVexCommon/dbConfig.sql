@@ -8,8 +8,12 @@ CREATE TABLE tbl_historymaster (
     dCompleted DATETIME
 );
 
+-- The protect lists per login (SOSLibrary.SosClasses.ProtectListsService): nType 0 a file,
+-- 1 a folder, 2 a live-protect file.
 CREATE TABLE tbl_protect (
-    tFname TEXT
+    tUsername TEXT,
+    tFname TEXT,
+    nType INT
 );
 
 CREATE TABLE tbl_task (
@@ -42,5 +46,13 @@ CREATE TABLE tbl_Recover (
 CREATE TABLE tbl_account (
     id_account BIGINT PRIMARY KEY,
     tUsername TEXT,
-    nSpaceKb BIGINT
+    nSpaceKb BIGINT,
+    -- The password the upload agent signs in with, and the account's backup options.
+    tPassword TEXT,
+    tCustomMask TEXT DEFAULT '',
+    tEmailAddress TEXT DEFAULT '',
+    bSummaryEmailReport BIT DEFAULT 0,
+    nFileTypeFilter INT DEFAULT 0,
+    tRecoveryPath TEXT,
+    nAsyncThreads INT DEFAULT 15
 );
