@@ -35,6 +35,15 @@ namespace DorbeVex.Web.UserService
             return ReturnCode.Success;
         }
 
+        /// <summary>
+        /// The address of the server that keeps userName's files: here, the account's folder.
+        /// </summary>
+        public string GetUserIp(string userName)
+        {
+            UserAccount account = AccountStore.Read().Find(a => IsNamed(a, userName));
+            return account == null ? null : VersionStore.Folder(account.Id);
+        }
+
         private static bool IsNamed(UserAccount account, string userName)
         {
             return string.Equals(account.Login, userName, StringComparison.OrdinalIgnoreCase);
