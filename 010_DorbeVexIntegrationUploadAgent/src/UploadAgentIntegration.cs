@@ -7,8 +7,7 @@ using System.Management;
 using System.Runtime.InteropServices;
 using SOSLibrary.TreeView.FSProviders;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
-using DorbeVex.Library.TreeView.FSProviders;
+using InternetSettings = DorbeVex.Common.Settings.InternetSettings;
 
 #endregion
 
@@ -108,7 +107,7 @@ namespace DorbeVex.Integration.UploadAgent
                                 }
 
                                 DriveInformation drive = new NetworkDriveInformation(localNameString, remoteNameString, DriveType.Network, true);
-                                drive.Connect(DorbeVex.Library.TreeView.FSProviders.CONNECT.SILENT);
+                                drive.Connect(SOSLibrary.TreeView.FSProviders.CONNECT.SILENT);
                             }
                         }
                     }

@@ -3,7 +3,8 @@
 using System;
 using System.Runtime.InteropServices;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
+using static DorbeVex.Common.Settings;
+using InternetSettings = DorbeVex.Common.Settings.InternetSettings;
 
 #endregion
 

@@ -1,0 +1,68 @@
+// Stand-in for the upload agent (see Program.cs): its "back up now" job.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DorbeVex.Common;
+using DorbeVex.Integration.UploadAgent;
+using DorbeVex.Integration.UploadAgent.Protect;
+using DorbeVex.Library.WSClientService;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
+
+namespace SOSUploadAgent
+{
+    /// <summary>
+    /// Uploads the login's protected files (those in the protected folders too) that the server
+    /// has no version of, or that changed since their last version, as a new version each.
+    /// </summary>
+    public class BackupNow
+    {
+        private readonly string login;
+
+        public BackupNow(string login)
+        {
+            this.login = login;
+        }
+
+        /// <summary>
+        /// Records the backup in tbl_historymaster: Complete when every upload succeeded (then it
+        /// returns true), Failed otherwise.
+        /// </summary>
+        public bool Run()
+        {
+            var settings = new UploadAgentSettingsFactory().GetSettings(login);
+            new UploadAgentIntegration().ReConnectNetworkDrives();
+            var account = new Account(login);
+            string password = DBManager.ExecuteScalar<string>("select tPassword from tbl_account where id_account = ?", account.id);
+            Dictionary<string, DateTime> lastUploads = new ClientService().GetVersions(account.id).Where(v => v.SysName == Environment.MachineName)
+                .GroupBy(v => v.ClientFname).ToDictionary(g => g.Key, g => g.Max(v => v.DateClient));
+
+            var files = new List<FileInfo>();
+            foreach (string file in ProtectListsService.GetProtectFiles(login))
+                files.Add(new FileInfo(file));
+            foreach (string folder in ProtectListsService.GetProtectFolders(login))
+                if (Directory.Exists(folder))
+                    files.AddRange(new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories));
+            // The server keeps the upload time to the second.
+            files = files.Where(f => f.Exists).GroupBy(f => f.FullName).Select(g => g.First())
+                .Where(f => !lastUploads.TryGetValue(f.FullName, out DateTime at) || f.LastWriteTime.AddTicks(-(f.LastWriteTime.Ticks % TimeSpan.TicksPerSecond)) > at).ToList();
+
+            int uploaded = 0;
+            var protect = new ProtectApi();
+            protect.OnProtectSuccess += (fileId, baseLinePk, result, errorMsg) => uploaded++;
+            protect.OnProtectError += (fileId, result, errorMsg) => SysLog.Error("{0} not uploaded: {1}", files[fileId].FullName, errorMsg);
+            for (int i = 0; i < files.Count; i++)
+            {
+                double kb = Math.Ceiling(files[i].Length / 1024.0);
+                // The stand-in sends the file as it is, whole: not encrypted, no delta.
+                protect.Protect(i, login, password, files[i].Name, files[i].DirectoryName, kb, files[i].Name, kb, files[i].DirectoryName,
+                    false, 0, string.Empty, files[i].Length, 0);
+            }
+            SysLog.Info("{0}: {1} of {2} changed files of {3} uploaded", settings.ApplicationName, uploaded, files.Count, login);
+            DBManager.ExecuteNonQuery("insert into tbl_historymaster (tUsername, tStatus, dCompleted) values (?, ?, ?)",
+                account.Login, uploaded == files.Count ? "Complete" : "Failed", DateTime.Now);
+            return uploaded == files.Count;
+        }
+    }
+}
