@@ -91,7 +91,7 @@ namespace SOSLibrary.TaskSheduler
         {
             SOSUARunResult result = StartSOSUA(login, SOSUARunMode.OnDemand);
             if (result != SOSUARunResult.Success)
-                MessageBox.Show(owner, Resources.ResourceManager.GetString(result == SOSUARunResult.SOSUploagentNotFound ? "SOSUploadagentNotFound" : "BackupAlreadyRunning"),
+                MessageBox.Show(owner, result == SOSUARunResult.SOSUploagentNotFound ? Resources.SOSUploadagentNotFound : Resources.BackupAlreadyRunning,
                     Settings.Application.ApplicationCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
