@@ -32,6 +32,8 @@ CREATE TABLE tbl_LiveRecoveryConfig (
     remoteSystem TEXT
 );
 
+-- The account's versions stored on the server (SOSLibrary.RecoveryInfo.GrdService refreshes it);
+-- nVer numbers the versions of one file (tVlistpk) from 1.
 CREATE TABLE tbl_Recover (
     id_account BIGINT,
     tSysName TEXT,
@@ -39,7 +41,14 @@ CREATE TABLE tbl_Recover (
     tSpace INT,
     tDateClient DATETIME,
     tVlistpk INT,
-    tDeltapk INT
+    tDeltapk INT,
+    nVer INT
+);
+
+-- When the account's tbl_Recover rows were last refreshed in full (SOSLibrary.RecoveryInfo.RecoveryMax).
+CREATE TABLE tbl_RecoverMax (
+    id_account BIGINT PRIMARY KEY,
+    dRefreshed DATETIME
 );
 
 -- The online accounts signed in on this computer, as the server gave them (SOSLibrary.Account).

@@ -256,6 +256,7 @@ namespace DorbeVex.Common
         public static string MB_Condition_ValidValueCondition { get { return ResourceManager.GetString("MB_Condition_ValidValueCondition", resourceCulture); } }
         public static string MB_ConfirmEditFileSet { get { return ResourceManager.GetString("MB_ConfirmEditFileSet", resourceCulture); } }
         public static string MB_DBMissing { get { return ResourceManager.GetString("MB_DBMissing", resourceCulture); } }
+        public static string MB_DeleteFiles_Confirm { get { return ResourceManager.GetString("MB_DeleteFiles_Confirm", resourceCulture); } }
         public static string MB_EditTask_Replace { get { return ResourceManager.GetString("MB_EditTask_Replace", resourceCulture); } }
         public static string MB_EditTask_TaskExists { get { return ResourceManager.GetString("MB_EditTask_TaskExists", resourceCulture); } }
         public static string MB_Error { get { return ResourceManager.GetString("MB_Error", resourceCulture); } }
@@ -277,6 +278,8 @@ namespace DorbeVex.Common
         public static string MB_RecoveryInfoInconsistantData { get { return ResourceManager.GetString("MB_RecoveryInfoInconsistantData", resourceCulture); } }
         public static string MB_SceduleSet_RunTask { get { return ResourceManager.GetString("MB_SceduleSet_RunTask", resourceCulture); } }
         public static string MB_SchedulerNotSupported { get { return ResourceManager.GetString("MB_SchedulerNotSupported", resourceCulture); } }
+        public static string MB_RecoverFiles_Finished { get { return ResourceManager.GetString("MB_RecoverFiles_Finished", resourceCulture); } }
+        public static string MB_RecoverFiles_Replace { get { return ResourceManager.GetString("MB_RecoverFiles_Replace", resourceCulture); } }
         public static string MB_ScheduleSet_DeleteAllTasks { get { return ResourceManager.GetString("MB_ScheduleSet_DeleteAllTasks", resourceCulture); } }
         public static string MB_ScheduleSet_WantDeleteBackup { get { return ResourceManager.GetString("MB_ScheduleSet_WantDeleteBackup", resourceCulture); } }
         public static string MB_SuccessfullyProtected { get { return ResourceManager.GetString("MB_SuccessfullyProtected", resourceCulture); } }

@@ -1,4 +1,6 @@
+using System.Linq;
 using DorbeVex.Common;
+using DorbeVex.Library.WSClientService;
 
 namespace SOSLibrary.SosClasses
 {
@@ -10,6 +12,25 @@ namespace SOSLibrary.SosClasses
         public Proxy()
         {
             Settings.InternetSettings.ApplyProxy();
+        }
+
+        /// <summary>
+        /// The computers that the account's stored files come from.
+        /// </summary>
+        public string[] GetComputersList(long accountId)
+        {
+            return new ClientService().GetVersions(accountId).Select(v => v.SysName).Distinct().ToArray();
+        }
+
+        /// <summary>
+        /// The key "vlist?delta" of the stored version of the file from the system, as the
+        /// recovery lists hold it; empty when there is no such version.
+        /// </summary>
+        public string GetFileMetadataFromDatabase(string login, string systemName, string path, int version)
+        {
+            StoredVersion found = new ClientService().GetVersions(new Account(login).id)
+                .FirstOrDefault(v => v.SysName == systemName && v.ClientFname == path && v.Version == version);
+            return found == null ? string.Empty : found.VlistPk + "?" + found.DeltaPk;
         }
     }
 }
