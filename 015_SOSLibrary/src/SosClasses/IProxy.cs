@@ -1,3 +1,5 @@
+using System;
+
 namespace SOSLibrary.SosClasses
 {
     /// <summary>
@@ -5,5 +7,10 @@ namespace SOSLibrary.SosClasses
     /// </summary>
     public interface IProxy
     {
+        /// <summary>
+        /// When the login's last complete online backup ended: DateTime.MinValue when none has,
+        /// DateTime.MaxValue when the backup history can't be read.
+        /// </summary>
+        DateTime GetLastOnlineBackupTime(string login);
     }
 }

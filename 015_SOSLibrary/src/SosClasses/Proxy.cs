@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Linq;
 using DorbeVex.Common;
 using DorbeVex.Library.WSClientService;
@@ -31,6 +33,12 @@ namespace SOSLibrary.SosClasses
             StoredVersion found = new ClientService().GetVersions(new Account(login).id)
                 .FirstOrDefault(v => v.SysName == systemName && v.ClientFname == path && v.Version == version);
             return found == null ? string.Empty : found.VlistPk + "?" + found.DeltaPk;
+        }
+
+        public DateTime GetLastOnlineBackupTime(string login)
+        {
+            DataTable history = DBManager.GetDataTable("select dCompleted from tbl_historymaster where tStatus = ? and tUsername = ? order by dCompleted desc", "Complete", login);
+            return history == null ? DateTime.MaxValue : history.Rows.Count == 0 ? DateTime.MinValue : (DateTime)history.Rows[0][0];
         }
     }
 }
