@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using SOSLibrary;
-using SOSLibrary.ClientBackup;
 using SOSLibrary.SosClasses;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
-using SOSCache;
 using DorbeVex.UI;
 
 namespace DorbeVex.Api

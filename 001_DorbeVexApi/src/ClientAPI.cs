@@ -9,16 +9,12 @@ using CyveTix.Backup;
 using DorbeVex.Common;
 using SOSLibrary.SosClasses;
 using SOSLibrary;
-using CyveTix.RecoveryBackup;
+using CyveTix.Recovery;
 using SOSLibrary.RecoveryInfo;
 using SOSLibrary.TaskSheduler;
-using DorbeVex.Common.Schedules;
 using DorbeVex.Integration.Scheduler;
 using DorbeVex.UI;
-using DorbeVex.UserControls;
 using System.Data;
-using DorbeVex.Common.Database;
-using SStorageLib;
 using LocalBackup;
 using System.Threading;
 using LocalBackupLib;
@@ -155,9 +151,8 @@ namespace DorbeVex.Api
         }
 
         /// <summary>
-        /// Wraps Login and maps its result onto ResultCode. Any OK login returns Success, whatever
-        /// the account status. Callers cannot tell an expired, locked, cancelled or inactive
-        /// account from an active one.
+        /// Wraps Login and maps its result onto ResultCode. An OK login returns Success only for an
+        /// active account; an expired one gives AccountExpired, any other AccountDisabled.
         /// </summary>
         public ResultCode Authenticate(string username, string password)
         {
@@ -178,16 +173,16 @@ namespace DorbeVex.Api
                             return ResultCode.Success;
                         case UserAccountStatus.Expired:
                             SysLog.Info("Account expired");
-                            return ResultCode.Success;
+                            return ResultCode.AccountExpired;
                         case UserAccountStatus.Locked:
                             SysLog.Info("Account locked");
-                            return ResultCode.Success;
+                            return ResultCode.AccountDisabled;
                         case UserAccountStatus.Cancelled:
                             SysLog.Info("Account cancelled");
-                            return ResultCode.Success;
+                            return ResultCode.AccountDisabled;
                         case UserAccountStatus.Inactive:
                             SysLog.Info("Account inactive");
-                            return ResultCode.Success;
+                            return ResultCode.AccountDisabled;
                         default:
                             msg = string.Format("Account {0}", status);
                             SysLog.Info(msg);
@@ -866,22 +861,22 @@ namespace DorbeVex.Api
             }
             try
             {
-                // TMPFilesCleanUp_RunScheduleEnable is passed as it stands. Each SOSUA start
+                // The upload agent is started on demand. Each SOSUA start
                 // result has its own ResultCode, and any other value throws and becomes
                 // UnexpectedError.
-                TaskService.SOSUARunResult res = TaskService.StartSOSUA(Account.Login, TaskService.SOSUARunMode.TMPFilesCleanUp_RunScheduleEnable);
+                TaskService.SOSUARunResult res = TaskService.StartSOSUA(Account.Login, TaskService.SOSUARunMode.OnDemand);
                 switch (res)
                 {
-                    case TaskService.SOSUARunResult.SuccessfullyStarted:
+                    case TaskService.SOSUARunResult.Success:
                         SysLog.Info("BackupNowOnline() = ResultCode.Success");
                         return ResultCode.Success;
-                    case TaskService.SOSUARunResult.SOSUploadagentNotFound:
+                    case TaskService.SOSUARunResult.SOSUploagentNotFound:
                         SysLog.Info("BackupNowOnline() = ResultCode.SOSUploadagentNotFound");
                         return ResultCode.SOSUploadagentNotFound;
-                    case TaskService.SOSUARunResult.AnotherInstanceRunning:
+                    case TaskService.SOSUARunResult.BackupAlreadyRunning:
                         SysLog.Info("BackupNowOnline() = ResultCode.BackupAlreadyRunning");
                         return ResultCode.BackupAlreadyRunning;
-                    case TaskService.SOSUARunResult.TempFileDeleteProblem:
+                    case TaskService.SOSUARunResult.TempDirDelitionFailed:
                         SysLog.Info("BackupNowOnline() = ResultCode.CannotDeleteTemporaryFiles");
                         return ResultCode.CannotDeleteTemporaryFiles;
                     default:
@@ -1041,12 +1036,11 @@ namespace DorbeVex.Api
             }
             try
             {
-                // Usage comes from recovery data loaded for this account. When GetLastRecoveryDate
-                // returns true, the method returns before reading usage, and storageUsedBytes
-                // stays -1.
+                // Usage comes from recovery data loaded for this account. Until a refresh of it has
+                // finished, the method returns before reading usage, and storageUsedBytes stays -1.
                 RecoveryMax recMax = new RecoveryMax();
                 recMax.Load(Account);
-                if (recMax.GetLastRecoveryDate(out atDate))
+                if (!recMax.GetLastRecoveryDate(out atDate))
                 {
                     SysLog.Info("GetTotalOnlineStorageUsedInBytes(out long storageUsedBytes = {0}, out DateTime atDate = {1}) = ResultCode.RefreshRecoveryDataNeverSuccessfulFinished",
                         storageUsedBytes, atDate);

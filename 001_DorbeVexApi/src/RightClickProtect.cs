@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using SOSLibrary.SosClasses;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
 using DorbeVex.UI;
 using Application = DorbeVex.Common.Settings.Application;
 

@@ -4,11 +4,10 @@ using System.IO;
 using SOSLibrary;
 using SOSLibrary.Recovery;
 using SOSLibrary.SosClasses;
-using SOSLibrary.DeviceDetection;
 using SOSLibrary.TaskSheduler;
 
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
+using InternetSettings = DorbeVex.Common.Settings.InternetSettings;
 
 using DorbeVex.Api.Online.Recover;
 using DorbeVex.Api.Online.Backup;

@@ -8,7 +8,7 @@ using SOSLibrary.Recovery;
 using SOSLibrary.RecoveryInfo;
 using SOSLibrary.SosClasses;
 using DorbeVex.Common;
-using DorbeVex.Common.Settings;
+using InternetSettings = DorbeVex.Common.Settings.InternetSettings;
 using Extensions = DorbeVex.Common.Extensions;
 using DorbeVex.UI;
 
@@ -166,15 +166,15 @@ namespace DorbeVex.Api.Online.Recover
                 var refreshDataResult = grd.WaitFinish();
                 switch (refreshDataResult)
                 {
-                    case RefreshDataResult.RefreshDataCancelled:
+                    case RefreshDataResult.UserCancel:
                         SysLog.Info("RefreshRecoveryCache() = ResultCode.UserCancelled");
                         return ResultCode.UserCancelled;
-                    case RefreshDataResult.RefreshDataSuccess:
+                    case RefreshDataResult.Success:
                         SysLog.Info("RefreshRecoveryCache() = ResultCode.Success");
                         return ResultCode.Success;
-                    case RefreshDataResult.RefreshDataGeneralError:
-                    case RefreshDataResult.RefreshDataInitializationError:
-                    case RefreshDataResult.RefreshDataStorageError:
+                    case RefreshDataResult.GeneralError:
+                    case RefreshDataResult.GrdRunning:
+                    case RefreshDataResult.ServerNotFound:
                         SysLog.Info("RefreshRecoveryCache() (RefreshDataResult={0}) = ResultCode.GeneralError", refreshDataResult);
                         return ResultCode.UnexpectedError;
                     // A RefreshDataResult value not listed above throws, and the catch below turns
@@ -421,8 +421,7 @@ namespace DorbeVex.Api.Online.Recover
                 }
 
                 //Create new recovery process
-                if(recoveryProcessor==null)
-                    CreateRecoveryProcessor(filesList, recoveryPath, includeOriginalPath);
+                CreateRecoveryProcessor(filesList, recoveryPath, includeOriginalPath);
 
                 if(recoveryProcessor==null)
                 {
@@ -431,8 +430,7 @@ namespace DorbeVex.Api.Online.Recover
 
                 //Subscribe to events
                 recoveryProcessor.RecoveryError += recoverProcess_RecoveryError;
-                // Handlers are added on every call; with a reused processor each call adds another
-                // copy, and each event is then forwarded once per earlier call.
+                // Each call has its own processor, so each event is forwarded once.
                 recoveryProcessor.RecoveryItemStart += recoverProcess_RecoveryItemStart;
                 recoveryProcessor.RecoveryItemSuccess += recoverProcess_RecoveryItemSuccess;
                 recoveryProcessor.RecoveryProgress += recoverProcess_RecoveryProgress;
@@ -486,9 +484,9 @@ namespace DorbeVex.Api.Online.Recover
 
             string fileName = properties.FileNameTemplate;
             // Start date and lower size bound come from a new Filter's defaults; the caller only
-            // sets the upper date.
+            // sets the upper date, and an unset one (MinValue) is the Filter's default too.
             DateTime firstBackupDate = result.FirstDate;
-            DateTime lastBackupDate = properties.BackupDate;
+            DateTime lastBackupDate = properties.BackupDate == DateTime.MinValue ? result.LastDate : properties.BackupDate;
             int size = properties.SizeKB;
             int minSize = result.MinSize;
             long maxSize = result.MaxSize;
