@@ -24,6 +24,13 @@ CREATE TABLE tbl_task (
     taskTime DATETIME
 );
 
+-- The files live protect saw change, each waiting for its export to the upload agent
+-- (SOSLibrary.SosClasses.LiveProtect).
+CREATE TABLE tbl_liveBackupFilesToBeProcessed (
+    tUsername TEXT,
+    tFname TEXT
+);
+
 CREATE TABLE tbl_LiveRecoveryConfig (
     Id INTEGER PRIMARY KEY AUTOINCREMENT,
     account_id BIGINT,

@@ -14,15 +14,18 @@ namespace SOSUploadAgent
 {
     /// <summary>
     /// Uploads the login's protected files (those in the protected folders too) that the server
-    /// has no version of, or that changed since their last version, as a new version each.
+    /// has no version of, or that changed since their last version, as a new version each; in
+    /// live protect, every file of the list that live protect exported.
     /// </summary>
     public class BackupNow
     {
         private readonly string login;
+        private readonly bool liveProtect;
 
-        public BackupNow(string login)
+        public BackupNow(string login, bool liveProtect = false)
         {
             this.login = login;
+            this.liveProtect = liveProtect;
         }
 
         /// <summary>
@@ -39,14 +42,19 @@ namespace SOSUploadAgent
                 .GroupBy(v => v.ClientFname).ToDictionary(g => g.Key, g => g.Max(v => v.DateClient));
 
             var files = new List<FileInfo>();
-            foreach (string file in ProtectListsService.GetProtectFiles(login))
-                files.Add(new FileInfo(file));
-            foreach (string folder in ProtectListsService.GetProtectFolders(login))
-                if (Directory.Exists(folder))
-                    files.AddRange(new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories));
+            if (liveProtect)
+                files.AddRange(TakeLiveProtectList(settings.PackagePath));
+            else
+            {
+                foreach (string file in ProtectListsService.GetProtectFiles(login))
+                    files.Add(new FileInfo(file));
+                foreach (string folder in ProtectListsService.GetProtectFolders(login))
+                    if (Directory.Exists(folder))
+                        files.AddRange(new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories));
+            }
             // The server keeps the upload time to the second.
             files = files.Where(f => f.Exists).GroupBy(f => f.FullName).Select(g => g.First())
-                .Where(f => !lastUploads.TryGetValue(f.FullName, out DateTime at) || f.LastWriteTime.AddTicks(-(f.LastWriteTime.Ticks % TimeSpan.TicksPerSecond)) > at).ToList();
+                .Where(f => liveProtect || !lastUploads.TryGetValue(f.FullName, out DateTime at) || f.LastWriteTime.AddTicks(-(f.LastWriteTime.Ticks % TimeSpan.TicksPerSecond)) > at).ToList();
 
             int uploaded = 0;
             var protect = new ProtectApi();
@@ -63,6 +71,21 @@ namespace SOSUploadAgent
             DBManager.ExecuteNonQuery("insert into tbl_historymaster (tUsername, tStatus, dCompleted) values (?, ?, ?)",
                 account.Login, uploaded == files.Count ? "Complete" : "Failed", DateTime.Now);
             return uploaded == files.Count;
+        }
+
+        /// <summary>
+        /// The files of liveprotect.txt in the package folder (SOSLibrary's LiveProtect writes it).
+        /// The list is taken away first, so that files exported meanwhile wait for the next run.
+        /// </summary>
+        private static IEnumerable<FileInfo> TakeLiveProtectList(string packagePath)
+        {
+            string list = Path.Combine(packagePath, "liveprotect.txt"), taken = Path.Combine(packagePath, Path.GetRandomFileName());
+            if (!File.Exists(list))
+                return new FileInfo[0];
+            File.Move(list, taken);
+            FileInfo[] files = File.ReadAllLines(taken).Select(f => new FileInfo(f)).ToArray();
+            File.Delete(taken);
+            return files;
         }
     }
 }

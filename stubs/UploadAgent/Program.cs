@@ -17,14 +17,8 @@ namespace SOSUploadAgent
                 SysLog.Error("Usage: sosuploadagent backupnow \"login\" [liveprotect]");
                 return 2;
             }
-            if (args.Length > 2 && args[2] == "liveprotect")
-            {
-                // EvriTro's mode: upload the files it queued in tbl_liveBackupFilesToBeProcessed.
-                // Its issue adds it here.
-                SysLog.Error("sosuploadagent: the liveprotect mode is not there yet");
-                return 2;
-            }
-            return new BackupNow(args[1]).Run() ? 0 : 1;
+            // liveprotect: EvriTro's mode, the files it exported to the agent.
+            return new BackupNow(args[1], args.Length > 2 && args[2] == "liveprotect").Run() ? 0 : 1;
         }
     }
 }
