@@ -1,5 +1,5 @@
 using System;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary.SosClasses;
 using DorbeVex.Common;
 using DorbeVex.Common.Logging;
 
@@ -62,10 +62,7 @@ namespace EvriTro
                 // build files array for fast search
                 foreach (string fileName in filesFromDB)
                 {
-                    // Keys are lower-cased so names are compared without regard to case.
-                    // Hashtable.Add throws on a duplicate key, so two entries differing only in
-                    // case end the refresh in the catch below.
-                    hashLivesFromDB.Add(fileName.ToLower(), null);
+                    hashLivesFromDB.Add(fileName, null);
                     // Activate watching if it is not active yet
                     if (!fileWatcher.GetWatchFileList.ContainsKey(fileName))
                     {
@@ -78,7 +75,7 @@ namespace EvriTro
                 {
                     // Names are copied into a separate table, so the unwatch loop does not
                     // enumerate the watcher's own list.
-                    hashAllwatchedLiveProtectFiles.Add(fileName.ToLower(), null);
+                    hashAllwatchedLiveProtectFiles.Add(fileName, null);
                 }
 
                 // Deactivate watching

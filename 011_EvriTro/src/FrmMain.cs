@@ -1,4 +1,4 @@
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary.SosClasses;
 using DorbeVex.Common;
 using DorbeVex.Common.Logging;
 
@@ -117,7 +117,7 @@ namespace EvriTro {
 
         private void miStart_Click(object sender, EventArgs e)
         {
-            var pathToSloader = Application.StartupPath + "\\SLoader.exe";
+            var pathToSloader = Path.Combine(Application.StartupPath, "SLoader.exe");
             Program.Log.Info("Starting SLoader from [{0}]", pathToSloader);
             System.Diagnostics.Process.Start(pathToSloader);
             Program.Log.Info("Done");
@@ -150,7 +150,7 @@ namespace EvriTro {
         protected override void WndProc(ref System.Windows.Forms.Message msg) {
             // The same name always yields the same id within a session, so looking it up for each
             // message gives a stable comparison.
-            if (msg.Msg == RegisterWindowMessage(DorbeVex.Common.Settings.Application.VALSAFENCloseMessage)) {
+            if (msg.Msg == RegisterWindowMessage(DorbeVex.Common.Settings.Application.SOSCloseMessage)) {
                 this.Close();
             }
             if (listenForMessage == msg.Msg) {

@@ -2,7 +2,7 @@ using System.Collections.Specialized;
 using Stubs.OleDb;
 using System.IO;
 using DorbeVex.Common;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary.SosClasses;
 
 namespace EvriTro
 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Threading;
+using FileSystemWatcher = Stubs.FileWatcher.FileSystemWatcher;
 
 namespace EvriTro
 {
@@ -71,8 +72,7 @@ namespace EvriTro
 		}
 
 		/// <summary>
-		/// Returns the live table, not a copy. Keys are lower-cased full paths and values are their
-		/// watchers.
+		/// Returns the live table, not a copy. Keys are full paths and values are their watchers.
 		/// </summary>
 		public Hashtable GetWatchFileList
 		{
@@ -83,13 +83,10 @@ namespace EvriTro
 		}
 
 		/// <summary>
-		/// Paths are lower-cased before use as keys, so watching the same file again under other
-		/// casing does nothing. Filtering on the exact name keeps the directory watcher from
-		/// reporting sibling files.
+		/// Filtering on the exact name keeps the directory watcher from reporting sibling files.
 		/// </summary>
 		public void WatchFile(string fileName)
 		{
-			fileName = fileName.ToLower();
 			if(_watchedFiles.ContainsKey(fileName))
 				return;
 			var file = new FileInfo(fileName);
@@ -116,7 +113,6 @@ namespace EvriTro
 		/// </summary>
 		public void UnwatchFile(string fileName)
 		{
-			fileName = fileName.ToLower();
 			var watcher = (FileSystemWatcher) _watchedFiles[fileName];
 			if(watcher == null)
 				return;

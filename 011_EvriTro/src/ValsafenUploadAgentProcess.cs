@@ -24,7 +24,7 @@ namespace EvriTro
                 try
                 {
                     Program.Log.Info("Detecting wether ValsafenUploadAgent is runing...");
-                    var processes = Process.GetProcesses();
+                    var processes = Process.GetProcessesByName("sosuploadagent");
                     foreach (var process in processes)
                     {
                        
@@ -67,19 +67,19 @@ namespace EvriTro
                     _filesToProtect.CopyTo(files, 0);
                     Program.Log.Debug("Writing files into LiveBackup: [{0}]", string.Join("; ", files));
                 }
-                var valsafenAccount = new VALSAFENLibrary.Account(Program.Login);
+                var valsafenAccount = new SOSLibrary.Account(Program.Login);
                 // Files are written before the table export and the launch so this run of the
                 // agent picks them up. The list is cleared only after every write succeeds, so an
                 // exception leaves it intact.
                 foreach (var file in _filesToProtect)
                 {
-                    VALSAFENLibrary.ValsafenClasses.LiveProtect.WriteFileIntoLiveBackup(file, valsafenAccount);
+                    SOSLibrary.SosClasses.LiveProtect.WriteFileIntoLiveBackup(file, valsafenAccount);
                 }
                 Program.Log.Info("Clear FilesToProtect list");
                 _filesToProtect.Clear();
             }
             Program.Log.Info("Call ExportDataFromtbl_liveBackupFilesToBeProcessed");
-            VALSAFENLibrary.ValsafenClasses.LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
+            SOSLibrary.SosClasses.LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
             var processUploadAgent = new System.Diagnostics.Process();
             processUploadAgent.StartInfo.FileName = Application.StartupPath + @"\sosuploadagent.exe";
             // Embedded quotes are backslash-escaped to keep the login one argument: a"b becomes
