@@ -33,9 +33,11 @@ namespace Tests
         public void SysLogWritesItsLogFile()
         {
             SysLog.Info("written by {0}", "SysLogWritesItsLogFile");
-            string log = Directory.GetFiles(AppSettings.PathToLogs.Replace('\\', '/'), "SysLog_*.log")[0];
-            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                Assert.Contains("[INFO]\twritten by SysLogWritesItsLogFile", reader.ReadToEnd());
+            Assert.Contains(Directory.GetFiles(AppSettings.PathToLogs.Replace('\\', '/'), "SysLog_*.log"), log =>
+            {
+                using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    return reader.ReadToEnd().Contains("[INFO]\twritten by SysLogWritesItsLogFile");
+            });
         }
 
         [Theory]
