@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 
 namespace SOSLibrary.SosClasses
 {
@@ -23,9 +24,27 @@ namespace SOSLibrary.SosClasses
             return IsRunning("soslocalbackup");
         }
 
-        private static bool IsRunning(string processName)
+        /// <summary>
+        /// Mono names the processes of managed programs after itself, so those are also looked for
+        /// by the program in their command line.
+        /// </summary>
+        internal static bool IsRunning(string processName)
         {
-            return Process.GetProcessesByName(processName).Length > 0;
+            if (Process.GetProcessesByName(processName).Length > 0)
+                return true;
+            foreach (Process process in Process.GetProcessesByName("mono-sgen"))
+            {
+                string commandLine = Path.Combine("/proc", process.Id.ToString(), "cmdline");
+                try
+                {
+                    if (File.ReadAllText(commandLine).Contains(processName + ".exe"))
+                        return true;
+                }
+                catch (IOException)
+                {
+                }
+            }
+            return false;
         }
     }
 }

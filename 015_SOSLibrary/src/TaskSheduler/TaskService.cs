@@ -102,7 +102,7 @@ namespace SOSLibrary.TaskSheduler
         /// </summary>
         public static void RunLiveProtect(Control owner, Account account, bool hideTask)
         {
-            if (Process.GetProcessesByName("EvriTro").Length == 0)
+            if (!ProcessManager.IsRunning("EvriTro"))
                 Process.Start(new ProcessStartInfo(Path.Combine(Services.SOSApplicationPath, "EvriTro.exe"),
                     string.Format("{0} \"{1}\"", account.Login, Settings.Application.ApplicationName)) { UseShellExecute = false }).Dispose();
         }
