@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 
 namespace SOSLibrary.SosClasses
 {
@@ -26,25 +25,26 @@ namespace SOSLibrary.SosClasses
         }
 
         /// <summary>
-        /// Under Mono a program started from its .exe is named mono-sgen: it counts when its
-        /// command line runs processName.exe.
+        /// Mono names the processes of managed programs after itself, so those are also looked for
+        /// by the program in their command line.
         /// </summary>
-        private static bool IsRunning(string processName)
+        internal static bool IsRunning(string processName)
         {
-            return Process.GetProcessesByName(processName).Length > 0 || Process.GetProcessesByName("mono-sgen")
-                .Any(p => CommandLine(p.Id).Split('\0').Any(arg => Path.GetFileName(arg) == processName + ".exe"));
-        }
-
-        private static string CommandLine(int processId)
-        {
-            try
+            if (Process.GetProcessesByName(processName).Length > 0)
+                return true;
+            foreach (Process process in Process.GetProcessesByName("mono-sgen"))
             {
-                return File.ReadAllText("/proc/" + processId + "/cmdline");
+                string commandLine = Path.Combine("/proc", process.Id.ToString(), "cmdline");
+                try
+                {
+                    if (File.ReadAllText(commandLine).Contains(processName + ".exe"))
+                        return true;
+                }
+                catch (IOException)
+                {
+                }
             }
-            catch (IOException)
-            {
-                return string.Empty;
-            }
+            return false;
         }
     }
 }
