@@ -3,14 +3,14 @@ using System.Drawing;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 using DorbeVex.Common;
 using DorbeVex.Data;
 using DorbeVex.Data.Repositories;
 using DorbeVex.Library.FileSystem.SmartScanner;
 using DorbeVex.UI;
-using VALSAFENLibrary.TaskSheduler;
+using SOSLibrary.TaskSheduler;
 using CyveTix.SmartScanner;
 
 namespace CyveTix.Backup
@@ -21,7 +21,7 @@ namespace CyveTix.Backup
     /// </summary>
     public class OnlineBackupContainer : BaseWizardContainer
     {
-        private VALSAFENLibrary.Account account;
+        private SOSLibrary.Account account;
 
         #region SmartScanner
         private ScanSettings scanSettings;
@@ -84,6 +84,7 @@ namespace CyveTix.Backup
 
             ucWizardContainer.TitleTextColor = DorbeVex.Common.RebrandManager.TextColor_OnlineBackupWizard_Header;
             ucWizardContainer.LeftPanelTextColor = DorbeVex.Common.RebrandManager.TextColor_OnlineBackupWizard_LeftPanel;
+            ((SOSWizardContainer)ucWizardContainer).SmartScannerButton.Visible = true;
         }
 
         public void RefreshButtonsState()
@@ -141,7 +142,7 @@ namespace CyveTix.Backup
                     return;
 
                 case 1:
-                    ((VALSAFENWizardContainer)ucWizardContainer).SmartScannerButton.Visible = true;
+                    ((SOSWizardContainer)ucWizardContainer).SmartScannerButton.Visible = true;
                     break;
             }
 
@@ -182,7 +183,7 @@ namespace CyveTix.Backup
                     // later in step2 are discarded if the user goes back to the first step.
                     step2.LoadFromAccount(account);
                     step4.FillFinishStep();
-                    ((VALSAFENWizardContainer)ucWizardContainer).SmartScannerButton.Hide();
+                    ((SOSWizardContainer)ucWizardContainer).SmartScannerButton.Hide();
                     break;
 
                 case 1:
@@ -251,7 +252,7 @@ namespace CyveTix.Backup
                     if (step1.ucDirsAndFilesProtect.LiveProtectManager.ProtectedFilesNotSorted.Count > 0)
                         TaskService.RunLiveProtect(this, account, Settings.Session.HideTask);
                     if (step4.RunBackupNow)                         
-                        VALSAFENLibrary.TaskSheduler.TaskService.StartFullBackup(ParentForm, Account.Login);
+                        SOSLibrary.TaskSheduler.TaskService.StartFullBackup(ParentForm, Account.Login);
                     
                     // Finishes the wizard. On the last step IsLast is true, so the code below does
                     // not advance.
@@ -435,7 +436,7 @@ namespace CyveTix.Backup
         /// Reading before assignment throws. The setter must assign step1 and step4 their account
         /// before SetSpacesValues, and step3 before LoadFromAccount.
         /// </summary>
-        public VALSAFENLibrary.Account Account
+        public SOSLibrary.Account Account
         {
             get
             {
@@ -446,7 +447,7 @@ namespace CyveTix.Backup
             set
             {
                 account = value;
-                VALSAFENLibrary.Global.Account = account;
+                SOSLibrary.Global.Account = account;
                 step1.Account = account;
                 step4.CurrentAccount = account;
                 step1.SetSpacesValues();

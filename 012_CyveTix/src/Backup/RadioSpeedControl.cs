@@ -63,6 +63,7 @@ namespace CyveTix.Backup
 
         public void ApplyConnectionSpeed()
         {
+            Global.WriteNumberOfAsyncThreads(Login, new[] { 7, 15, 30 }[SelectedRadio]);
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 using System;
-using VALSAFENLibrary.RecoveryInfo;
+using SOSLibrary.RecoveryInfo;
 using DorbeVex.UI.ValidatorControls;
-using VALSAFENLibrary;
-using VALSAFENLibrary.ValsafenClasses;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
 
 namespace CyveTix.Recovery
 {
@@ -47,7 +47,7 @@ namespace CyveTix.Recovery
             this.BackColor = Color.FromArgb(0, 0, 0, 0);
 
             // Dates that have backups are shown bold. They are reloaded after every refresh.
-            this.mcBackups.BoldedDates = VALSAFENLibrary.ValsafenClasses.RecoverDB.GetBackupDates(account);
+            this.mcBackups.BoldedDates = SOSLibrary.SosClasses.RecoverDB.GetBackupDates(account);
 
             ucWaitButton.WaitPicture = ImageResource.WaitAjaxBig;
             ucWaitButton.ReadyPicture = ImageResource.Refresh;
@@ -207,7 +207,7 @@ namespace CyveTix.Recovery
             this.ucWaitButton.State = WaitButton.WaitState.Ready;
 
             this.mcBackups.Enabled = true;
-            this.mcBackups.BoldedDates = VALSAFENLibrary.ValsafenClasses.RecoverDB.GetBackupDates(this.account);
+            this.mcBackups.BoldedDates = SOSLibrary.SosClasses.RecoverDB.GetBackupDates(this.account);
 
             if(result == RefreshDataResult.ErrorRefreshFromServer)
             {

@@ -8,11 +8,11 @@ namespace CyveTix.Recovery
     using System.IO;
     using System.Windows.Forms;
 
-    using VALSAFENLibrary;
-    using VALSAFENLibrary.Delete;
-    using VALSAFENLibrary.ValsafenClasses;
-    using VALSAFENLibrary.TreeView;
-    using VALSAFENLibrary.TreeView.RecoveryProviders;
+    using SOSLibrary;
+    using SOSLibrary.Delete;
+    using SOSLibrary.SosClasses;
+    using SOSLibrary.TreeView;
+    using SOSLibrary.TreeView.RecoveryProviders;
     using DorbeVex.Common;
     using DorbeVex.UI;
 
@@ -132,12 +132,12 @@ namespace CyveTix.Recovery
 
             // Moves the cut-off to the end of the chosen day. For example, 00:00:00 becomes
             // 23:59:59, so backups made during that day are included.
-            searchFilter.LastDate = searchFilter.LastDate.AddHours(23).AddMinutes(59).AddSeconds(59);
+            DateTime lastDate = searchFilter.LastDate.AddHours(23).AddMinutes(59).AddSeconds(59);
 
             DataTable dataTable = DBManager.GetDataTable(
                 sqlTextSelectTblRecover,
                 this.account.id,
-                searchFilter.LastDate,
+                lastDate,
                 fileName,
 				searchFilter.MinSize,
 				searchFilter.MaxSize);
@@ -287,7 +287,7 @@ namespace CyveTix.Recovery
             this.ucDirsAndFilesProtect.EnableLiveProtect = false;
             this.ucDirsAndFilesProtect.Name = "ucDirsAndFilesProtect";
             this.ucDirsAndFilesProtect.VersionProvider = this.recoverDataProvider;
-            this.ucDirsAndFilesProtect.Command += new VALSAFENLibrary.TreeView.CommandEventHandler(this.ucDirsAndFilesProtect_Command);
+            this.ucDirsAndFilesProtect.Command += new SOSLibrary.TreeView.CommandEventHandler(this.ucDirsAndFilesProtect_Command);
             // 
             // OnlineRecoveryStep2
             // 

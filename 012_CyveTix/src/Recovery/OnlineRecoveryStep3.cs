@@ -6,11 +6,10 @@ namespace CyveTix.Recovery
     using System.Drawing;
     using System.Windows.Forms;
 
-    using VALSAFENLibrary;
-    using VALSAFENLibrary.Recovery;
+    using SOSLibrary;
+    using SOSLibrary.Recovery;
     using DorbeVex.Common;
     using DorbeVex.UI;
-    using DorbeVex.UI.Wizard;
 
     public class OnlineRecoveryStep3 : BaseWizardStep, ISOSWizardStep, IFinishStep
     {
@@ -55,7 +54,7 @@ namespace CyveTix.Recovery
         public FinishResult FinishWizard()
         {
             // If the path can't be saved, Skip is returned and no restore is started.
-            this.canFinish =  this.UcRecoveryPath.TrySave();
+            this.canFinish = this.AllowNext() && this.UcRecoveryPath.TrySave();
 
             if(!this.canFinish)
             {
@@ -166,7 +165,7 @@ namespace CyveTix.Recovery
         #endregion 
 
         #region Свойства содержимого страницы
-        public VALSAFENLibrary.Account UserAccount
+        public SOSLibrary.Account UserAccount
         {
             get { return this.account; }
             set
