@@ -1,4 +1,3 @@
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -7,12 +6,11 @@ using SOSLibrary.TreeView;
 namespace CyveTix.Backup
 {
     /// <summary>
-    /// Counts the size of the ticked folders and files on a pool thread. The size of each ticked
-    /// item is kept, so a count after a change reads the disk only for what is new.
+    /// Counts the size of the ticked folders and files on a pool thread, file by file, so that
+    /// the size counted so far can be read while it runs.
     /// </summary>
     public class CacheFileManager
     {
-        private readonly ConcurrentDictionary<string, long> sizes = new ConcurrentDictionary<string, long>();
         private Task task;
         private volatile bool stop;
         private long progress;
@@ -37,33 +35,26 @@ namespace CyveTix.Backup
             progress = 0;
             task = Task.Run(() =>
             {
-                foreach (string path in dirs.Concat(files))
-                {
-                    long size;
-                    if (sizes.TryGetValue(path, out size))
-                        Interlocked.Add(ref progress, size);
-                    else
-                    {
-                        size = Count(provider, path, dirs.Contains(path));
-                        if (stop)
-                            return;
-                        sizes[path] = size;
-                    }
-                }
+                foreach (string dir in dirs)
+                    Count(provider, dir, true);
+                foreach (string file in files)
+                    Count(provider, file, false);
             });
         }
 
-        private long Count(IDataProvider provider, string path, bool isDir)
+        private void Count(IDataProvider provider, string path, bool isDir)
         {
             if (stop)
-                return 0;
+                return;
             if (!isDir)
+                Interlocked.Add(ref progress, provider.GetSize(path));
+            else
             {
-                long size = provider.GetSize(path);
-                Interlocked.Add(ref progress, size);
-                return size;
+                foreach (string file in provider.GetFiles(path))
+                    Count(provider, file, false);
+                foreach (string dir in provider.GetDirs(path))
+                    Count(provider, dir, true);
             }
-            return provider.GetFiles(path).Sum(f => Count(provider, f, false)) + provider.GetDirs(path).Sum(d => Count(provider, d, true));
         }
 
         /// <summary>

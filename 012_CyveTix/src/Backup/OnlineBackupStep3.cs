@@ -15,10 +15,10 @@ namespace CyveTix.Backup
 
         public OnlineBackupStep3()
         {
+            Size = new Size(527, 335);
             ucRadioSpeed = new RadioSpeedControl { Location = new Point(10, 10) };
             ucRadioSpeed.MakeTransparent();
             Controls.Add(ucRadioSpeed);
-            Size = new Size(527, 335);
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             BackColor = Color.Transparent;
         }

@@ -106,7 +106,7 @@ namespace CyveTix.SmartScanner {
             currentAccumulator = nodeAccumulator;
 
             using (new LayoutUpdater(listView)) {
-                listView.Items.Clear();
+                listView.VirtualListSize = 0;
                 // The list is virtual: rows are requested on demand for indices 0 to
                 // TotalFilesCount - 1.
                 listView.VirtualListSize = currentAccumulator.TotalFilesCount;
@@ -438,6 +438,13 @@ namespace CyveTix.SmartScanner {
             }
         }
 
+        /// <summary>
+        /// Mono ticks a row's check box itself, raising ItemChecked and no MouseClick.
+        /// </summary>
+        private void listView_ItemChecked(object sender, ItemCheckedEventArgs e) {
+            GetUnitOfWork(currentAccumulator).CheckNode((Node) e.Item.Tag, e.Item.Checked);
+        }
+
         private void listView_DrawItem(object sender, DrawListViewItemEventArgs e) {
             e.DrawDefault = true;
 
@@ -662,6 +669,7 @@ namespace CyveTix.SmartScanner {
             listView.VirtualItemsSelectionRangeChanged += listView_VirtualItemsSelectionRangeChanged;
             listView.RetrieveVirtualItem += listView_RetrieveVirtualItem;
             listView.DrawSubItem += listView_DrawSubItem;
+            listView.ItemChecked += listView_ItemChecked;
             // 
             // clmName
             // 
