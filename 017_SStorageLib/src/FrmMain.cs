@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using CyveTix;
+using CyveTix.Backup;
 using DorbeVex.Common;
 using DorbeVex.Library.AuthenticationUser;
 using DorbeVex.UI;
@@ -28,6 +30,8 @@ namespace SStorageLib
         /// CloseApplication closes the window, Logout signs out, the others return home.
         /// </summary>
         private FlowLayoutPanel pnlWizards;
+        private ColorButton btnOnlineBackup;
+        private ColorButton btnOnlineRecovery;
         private ColorButton btnSignOut;
         private ValidationSummary ucValidationSummary;
 
@@ -93,6 +97,40 @@ namespace SStorageLib
             ShowHome(false);
         }
 
+        /// <summary>
+        /// Opens the online backup wizard on the signed-in account, as ClientAPI.LaunchOnlineBackupWizard does.
+        /// </summary>
+        private void btnOnlineBackup_Click(object sender, EventArgs e)
+        {
+            WizardForm wizard = OnlineWizardFactory.Instance.CreateOnlineBackupWizardForm();
+            OnlineBackupContainer container = (OnlineBackupContainer)wizard.WizardContainer;
+            container.Account = Global.Account;
+            container.RefreshButtonsState();
+            container.FillTreeView();
+            ShowWizard(wizard);
+        }
+
+        private void btnOnlineRecovery_Click(object sender, EventArgs e)
+        {
+            ShowWizard(OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(Global.Account));
+        }
+
+        private void ShowWizard(WizardForm wizard)
+        {
+            wizard.StartPosition = FormStartPosition.CenterScreen;
+            using (wizard)
+                wizard.ShowDialog(this);
+            ActOn(wizard.FinishResult);
+        }
+
+        private void ActOn(FinishResult result)
+        {
+            if (result == FinishResult.CloseApplication)
+                Close();
+            else if (result == FinishResult.Logout)
+                btnSignOut_Click(this, EventArgs.Empty);
+        }
+
         private void InitializeComponent()
         {
             this.pnlSignIn = new Panel();
@@ -104,6 +142,8 @@ namespace SStorageLib
             this.pnlHome = new Panel();
             this.lblAccount = new Label();
             this.pnlWizards = new FlowLayoutPanel();
+            this.btnOnlineBackup = new ColorButton();
+            this.btnOnlineRecovery = new ColorButton();
             this.btnSignOut = new ColorButton();
             this.ucValidationSummary = new ValidationSummary();
             // 
@@ -144,6 +184,13 @@ namespace SStorageLib
             this.lblAccount.Size = new Size(290, 20);
             this.pnlWizards.Location = new Point(20, 50);
             this.pnlWizards.Size = new Size(290, 36);
+            this.pnlWizards.Controls.AddRange(new Control[] { this.btnOnlineBackup, this.btnOnlineRecovery });
+            this.btnOnlineBackup.Size = new Size(120, 28);
+            this.btnOnlineBackup.Text = "Online backup";
+            this.btnOnlineBackup.Click += new EventHandler(this.btnOnlineBackup_Click);
+            this.btnOnlineRecovery.Size = new Size(120, 28);
+            this.btnOnlineRecovery.Text = "Online recovery";
+            this.btnOnlineRecovery.Click += new EventHandler(this.btnOnlineRecovery_Click);
             this.btnSignOut.Location = new Point(210, 92);
             this.btnSignOut.Size = new Size(100, 28);
             this.btnSignOut.Text = "Sign out";

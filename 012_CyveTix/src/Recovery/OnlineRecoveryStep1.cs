@@ -209,7 +209,7 @@ namespace CyveTix.Recovery
             this.mcBackups.Enabled = true;
             this.mcBackups.BoldedDates = SOSLibrary.SosClasses.RecoverDB.GetBackupDates(this.account);
 
-            if(result == RefreshDataResult.ErrorRefreshFromServer)
+            if(result == RefreshDataResult.GeneralError)
             {
                 SOSMessageBox.Show(
                     this,

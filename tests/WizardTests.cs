@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CyveTix;
+using CyveTix.Backup;
+using CyveTix.SmartScanner;
+using DorbeVex.Common;
+using DorbeVex.Library.FileSystem.SmartScanner;
+using SOSLibrary;
+using SOSLibrary.SosClasses;
+using SOSLibrary.TreeView;
+using SOSLibrary.TreeView.FSProviders;
+using SStorageLib;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The online backup wizard, its summary and quota, the smart scanner's results and the main
+    /// window's handling of a wizard's end, on a copy of dbConfig.mdb and an account of 1 KB.
+    /// </summary>
+    [Collection("WinForms")]
+    public class WizardTests : IDisposable
+    {
+        private readonly string db = Path.GetTempFileName(), files = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly IDisposable switched;
+        private readonly Account account;
+
+        public WizardTests()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DBManager.dbConfigFileName), db, true);
+            switched = DBManager.SwitchTo(db);
+            string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"));
+            Directory.CreateDirectory(server);
+            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "201 wizard pw Active 1" });
+            Directory.CreateDirectory(files);
+            account = new Account("wizard", "pw");
+        }
+
+        public void Dispose()
+        {
+            switched.Dispose();
+            File.Delete(db);
+            Directory.Delete(files, true);
+        }
+
+        private string NewFile(string name, int size)
+        {
+            string path = Path.Combine(files, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, new byte[size]);
+            return path;
+        }
+
+        internal static void Pump(Func<bool> until)
+        {
+            for (Stopwatch watch = Stopwatch.StartNew(); !until() && watch.ElapsedMilliseconds < 10000; Thread.Sleep(20))
+                Application.DoEvents();
+            Assert.True(until());
+        }
+
+        internal static IEnumerable<T> All<T>(Control parent) where T : Control
+        {
+            foreach (Control control in parent.Controls)
+                foreach (T found in (control is T ? new[] { (T)control } : new T[0]).Concat(All<T>(control)))
+                    yield return found;
+        }
+
+        [Theory]
+        [InlineData(1024, false)]
+        [InlineData(1025, true)]
+        public void ASelectionMayFillTheAccountsSpaceButNotExceedIt(int size, bool exceeded)
+        {
+            var step1 = new OnlineBackupStep1(new FSDataProvider()) { Account = account };
+            var step4 = new OnlineBackupStep4 { CurrentAccount = account };
+            int overflows = 0;
+            step1.SizeOverflow += delegate { overflows++; };
+            step4.SizeOverflow += delegate { overflows++; };
+            step1.FillTree();
+            step1.ProtectFileManager.AddProtectFile(NewFile("a.bin", size));
+            // Shown once counted, in the timer's tick that also checks the space.
+            string counted = string.Format("Selected: {0} of {1}", ((long)size).ToSizeString(), 1024L.ToSizeString());
+            Pump(() => All<Label>(step1).Single().Text == counted);
+            step4.SetSpacesValues();
+            step4.TotalSize = size;
+            Assert.Equal(new[] { exceeded, exceeded }, new[] { step1.IsSpaceExceeded, step4.IsSpaceExceeded });
+            Assert.Equal(exceeded ? 2 : 0, overflows);
+        }
+
+        private class Summary : WizardSummary
+        {
+            public string Details { get { return lblDetails.Rtf; } }
+            public string[] Sizes { get { return lvwProtectList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray(); } }
+            public void Fill(ProtectManager protectManager) { FillFinishStep(protectManager); }
+        }
+
+        [Fact]
+        public void TheSummaryCountsTheProtectedFilesAndFillsTheirSizeIntoItsDetails()
+        {
+            var protectManager = new ProtectManager { DataProvider = new FSDataProvider() };
+            NewFile("dir/a.bin", 300);
+            NewFile("dir/sub/b.bin", 500);
+            protectManager.AddProtectDir(Path.Combine(files, "dir"));
+            protectManager.AddProtectFile(NewFile("c.bin", 200));
+            var summary = new Summary();
+            bool finished = false;
+            summary.FinishCalculate += delegate { finished = true; };
+            summary.SetDetailsFormat(@"{\rtf1 {$SIZE} selected}");
+            summary.Fill(protectManager);
+            summary.UpdateDetails();
+            Pump(() => finished);
+            Assert.Equal(@"{\rtf1 1000.00 Bytes selected}", summary.Details);
+            Assert.Equal(new[] { "800.00 Bytes", "200.00 Bytes" }, summary.Sizes);
+        }
+
+        [Fact]
+        public void TheBackupWizardRefusesNoSelectionThenStepsToTheSummaryAndKeepsTheChoicesOnFinish()
+        {
+            WizardForm form = OnlineWizardFactory.Instance.CreateOnlineBackupWizardForm();
+            var container = (OnlineBackupContainer)form.WizardContainer;
+            container.Account = account;
+            container.RefreshButtonsState();
+            container.FillTreeView();
+            string message = null;
+            MessageBoxDriver.Answer(() => { container.ButtonNextClick(); return DialogResult.OK; }, "OK", box => message = MessageBoxDriver.Message(box));
+            Assert.Equal(Resources.MB_OnlineWizard_No_files_selected, message);
+
+            var step1 = (OnlineBackupStep1)container.Steps[0];
+            string file = NewFile("a.bin", 10);
+            step1.ProtectFileManager.AddProtectFile(file);
+            Pump(() => step1.ProgressSize == 10);
+            var shown = new List<Control>();
+            for (int i = 0; i < 3; i++)
+            {
+                container.ButtonNextClick();
+                shown.Add(container.ContainerPanel.Controls[0]);
+                if (i == 1)
+                    All<RadioButton>(container.Steps[2]).First(r => r.Text.StartsWith("Dial-up")).Checked = true;
+            }
+            Assert.Equal(container.Steps.Skip(1).Cast<Control>(), shown);
+            Assert.Equal(Tuple.Create("Finish", false), Tuple.Create(container.NextButton.Text, container.NextButton.Enabled));
+            Pump(() => container.NextButton.Enabled);
+
+            All<CheckBox>(container.Steps[3]).Single(c => c.Text == "Back up now").Checked = false;
+            container.ButtonNextClick();
+            Assert.Equal(FinishResult.GoToHomePage, form.FinishResult);
+            Assert.Equal(new[] { file }, ProtectListsService.GetProtectFiles("wizard").Cast<string>());
+            Assert.Equal(7, Global.ReadNumberOfAsyncThreads("wizard"));
+        }
+
+        [Theory]
+        [InlineData(FinishResult.CloseApplication, false, true)]
+        [InlineData(FinishResult.Logout, true, false)]
+        [InlineData(FinishResult.GoToHomePage, true, true)]
+        [InlineData(FinishResult.Skip, true, true)]
+        public void TheMainWindowClosesSignsOutOrGoesHomeAsTheWizardEnded(FinishResult result, bool open, bool signedIn)
+        {
+            Global.Account = account;
+            using (var main = new FrmMain())
+            {
+                typeof(FrmMain).GetMethod("ShowHome", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { true });
+                main.Show();
+                typeof(FrmMain).GetMethod("ActOn", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { result });
+                Assert.Equal(Tuple.Create(open, signedIn), Tuple.Create(main.Visible, Global.Account != null));
+            }
+        }
+
+        [Fact]
+        public void TheScanResultsListTheFilesFoundAndKeepTheOnesLeftTicked()
+        {
+            var settings = new ScanSettings();
+            foreach (string folder in settings.PersonalFolders)
+                settings.Exclude(folder);
+            settings.Include(files);
+            NewFile("a.doc", 2000);
+            NewFile("b.doc", 3000);
+            SmartScannerAccumulator documents = settings.Accumulators()[0];
+            using (var owner = new Form())
+            {
+                owner.Show();
+                bool complete = false;
+                var scanner = new DorbeVex.Library.FileSystem.SmartScanner.SmartScanner(settings, owner);
+                scanner.ScanComplete += delegate { complete = true; };
+                scanner.ScanStart(new[] { documents }, delegate { });
+                Pump(() => complete);
+            }
+            using (var results = new FrmSmartScannerResults(settings.Accumulators(), new ImageList()))
+            {
+                results.Show();
+                ListView list = All<ListView>(results).Single();
+                Assert.Equal(2, list.VirtualListSize);
+                list.Items[0].Checked = false;
+                All<Button>(results).Single(b => b.Text == "OK").PerformClick();
+            }
+            Assert.Equal(1, documents.CheckedFilesCount);
+        }
+    }
+}
