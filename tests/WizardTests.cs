@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CyveTix;
 using CyveTix.Backup;
+using CyveTix.Recovery;
 using CyveTix.SmartScanner;
 using DorbeVex.Common;
 using DorbeVex.Library.FileSystem.SmartScanner;
@@ -151,6 +152,43 @@ namespace Tests
             Assert.Equal(FinishResult.GoToHomePage, form.FinishResult);
             Assert.Equal(new[] { file }, ProtectListsService.GetProtectFiles("wizard").Cast<string>());
             Assert.Equal(7, Global.ReadNumberOfAsyncThreads("wizard"));
+        }
+
+        [Theory]
+        [InlineData("", ".*", 0, "2999-12-31", "notes.txt report.doc")]
+        [InlineData("note", ".*", 0, "2999-12-31", "notes.txt")]
+        [InlineData("", ".doc", 0, "2999-12-31", "report.doc")]
+        [InlineData("", ".*", 15, "2999-12-31", "notes.txt")]
+        [InlineData("", ".*", 0, "2026-01-11", "report.doc")]
+        [InlineData("", ".*", 0, "2026-01-09", "")]
+        public void TheRecoverySearchFindsTheVersionsOfTheFilterAgainOnEachLoad(string name, string type, int minSize, string lastDate, string found)
+        {
+            foreach (object[] row in new[] { new object[] { "/d/report.doc", 10, new DateTime(2026, 1, 10), 1 }, new object[] { "/d/report.doc", 12, new DateTime(2026, 1, 12), 2 }, new object[] { "/d/notes.txt", 20, new DateTime(2026, 1, 12), 3 } })
+                DBManager.ExecuteNonQuery("insert into tbl_Recover (id_account, tSysName, tClientFname, tSpace, tDateClient, tVlistpk, tDeltapk, nVer) values (?, 'vm', ?, ?, ?, 1, ?, 1)",
+                    account.id, row[0], row[1], row[2], row[3]);
+            var step1 = new OnlineRecoveryStep1(account);
+            var step2 = new OnlineRecoveryStep2(account) { Step1 = step1 };
+            step1.SearchFilter.FileNamePart = name;
+            step1.SearchFilter.FileType = type;
+            step1.SearchFilter.MinSize = minSize;
+            step1.SearchFilter.LastDate = DateTime.Parse(lastDate);
+            for (int load = 0; load < 2; load++)
+            {
+                Assert.Equal(found != "", step2.LoadValues());
+                IDataProvider results = step2.ProtectManager.DataProvider;
+                Assert.Equal(found, string.Join(" ", results.GetRoots().SelectMany(results.GetFiles).Select(Path.GetFileName)));
+            }
+        }
+
+        [Fact]
+        public void TheRecoveryRefusesAnEmptyDestination()
+        {
+            account.RecoveryPath = "";
+            var step3 = new OnlineRecoveryStep3(account);
+            string message = null;
+            FinishResult result = FinishResult.NotFinished;
+            MessageBoxDriver.Answer(() => { result = step3.FinishWizard(); return DialogResult.OK; }, "OK", box => message = MessageBoxDriver.Message(box));
+            Assert.Equal(Tuple.Create(FinishResult.Skip, false, Resources.MB_OnlineRecovery_PleaseSelectLocation), Tuple.Create(result, step3.CanFinish, message));
         }
 
         [Theory]
