@@ -1,17 +1,3 @@
-using System;
-using System.Resources;
-using System.Windows.Forms;
-using DorbeVex.Common;
-using DorbeVex.Common.LogManager;
-using DorbeVex.Integration;
-using DorbeVex.UI;
-using DorbeVex.Integration.Scheduler;
-using DateTime=System.DateTime;
-using File=System.IO.File;
-using Path=System.IO.Path;
-using Version=DorbeVex.Common.Version;
-using DorbeVex.Settings;
-
 namespace LocalBackup
 {
 	/// <summary>
