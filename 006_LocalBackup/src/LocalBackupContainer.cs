@@ -194,6 +194,15 @@ namespace LocalBackup
 		}
 
 		/// <summary>
+		/// Show the scheduled backups, as the main window does after a wizard.
+		/// </summary>
+		public void LoadManageScheduleUI()
+		{
+			_isBackupMode = true;
+			StepControlValue = StepControlEnum.ManageSchedule;
+		}
+
+		/// <summary>
 		/// Edit specified schedule. It will use from EAS (Scheduled tasks) plugin.
 		/// </summary>
 		/// <param name="task"></param>

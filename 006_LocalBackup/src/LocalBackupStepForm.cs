@@ -81,6 +81,14 @@ namespace LocalBackup
 			ucBaseWizardContainer.NextButton.Focus();
 		}
 
+		public void LoadManageScheduleUI()
+		{
+			ucLocalBackupContainer.LoadManageScheduleUI();
+
+			ucBaseWizardContainer.TitleTextColor = DorbeVex.Common.RebrandManager.TextColor_LocalBackupWizard_Header;
+			ucBaseWizardContainer.LeftPanelTextColor = DorbeVex.Common.RebrandManager.TextColor_LocalBackupWizard_LeftPanel;
+		}
+
 		/// <summary>
 		/// Back is hidden only on this path. LoadEditBackupSchedule loads the same schedule but
 		/// leaves Back visible.

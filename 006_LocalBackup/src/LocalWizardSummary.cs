@@ -35,9 +35,9 @@ namespace LocalBackup
 				pm.AddProtectDir(folder);
 			foreach (string file in fileList.Split('|'))
 				pm.AddProtectFile(file);
-            // Only a daily schedule takes the other article. A null schedule never uses the
+            // Only an hourly schedule takes the other article. A null schedule never uses the
             // article, because the text without a schedule is chosen then.
-            string article = scheduleTime != null && scheduleTime.TaskFrequency == DorbeVex.Integration.Scheduler.Frequency.Daily ? Resources.LocalWizardSummary_Article_An : Resources.LocalWizardSummary_Article_A;
+            string article = scheduleTime != null && scheduleTime.TaskFrequency == DorbeVex.Integration.Scheduler.Frequency.Hourly ? Resources.LocalWizardSummary_Article_An : Resources.LocalWizardSummary_Article_A;
 
             string formatString = GetDetailsFormat(isIncremental, scheduleTime, article, backupName);
 			// The format is set before the details are updated so the refresh uses this summary.
