@@ -8,6 +8,7 @@ using DorbeVex.Library.AuthenticationUser;
 using DorbeVex.UI;
 using DorbeVex.UI.ValidatorControls;
 using DorbeVex.UI.ValidatorControls.ConcreteConditions;
+using LocalBackup;
 using SOSLibrary;
 
 namespace SStorageLib
@@ -32,6 +33,8 @@ namespace SStorageLib
         private FlowLayoutPanel pnlWizards;
         private ColorButton btnOnlineBackup;
         private ColorButton btnOnlineRecovery;
+        private ColorButton btnLocalBackup;
+        private ColorButton btnLocalRestore;
         private ColorButton btnSignOut;
         private ValidationSummary ucValidationSummary;
 
@@ -91,6 +94,38 @@ namespace SStorageLib
             }
         }
 
+        private void btnLocalBackup_Click(object sender, EventArgs e)
+        {
+            ShowLocalWizard(form => form.LoadBackupUI());
+        }
+
+        private void btnLocalRestore_Click(object sender, EventArgs e)
+        {
+            ShowLocalWizard(form => form.LoadRestoreUI());
+        }
+
+        /// <summary>
+        /// Opens the local wizard as ClientAPI.LaunchLocalBackupWizard does. ShowManageLocalBackup
+        /// opens it again on the scheduled backups; Exit is CloseApplication.
+        /// </summary>
+        private void ShowLocalWizard(Action<LocalBackupStepForm> load)
+        {
+            FinishResult result;
+            do
+            {
+                using (LocalBackupStepForm form = new LocalBackupStepForm())
+                {
+                    form.StartPosition = FormStartPosition.CenterScreen;
+                    load(form);
+                    form.ShowDialog(this);
+                    result = form.FinishResult;
+                }
+                load = form => form.LoadManageScheduleUI();
+            }
+            while (result == FinishResult.ShowManageLocalBackup);
+            ActOn(result);
+        }
+
         private void btnSignOut_Click(object sender, EventArgs e)
         {
             Global.Account = null;
@@ -144,6 +179,8 @@ namespace SStorageLib
             this.pnlWizards = new FlowLayoutPanel();
             this.btnOnlineBackup = new ColorButton();
             this.btnOnlineRecovery = new ColorButton();
+            this.btnLocalBackup = new ColorButton();
+            this.btnLocalRestore = new ColorButton();
             this.btnSignOut = new ColorButton();
             this.ucValidationSummary = new ValidationSummary();
             // 
@@ -183,15 +220,21 @@ namespace SStorageLib
             this.lblAccount.Location = new Point(20, 24);
             this.lblAccount.Size = new Size(290, 20);
             this.pnlWizards.Location = new Point(20, 50);
-            this.pnlWizards.Size = new Size(290, 36);
-            this.pnlWizards.Controls.AddRange(new Control[] { this.btnOnlineBackup, this.btnOnlineRecovery });
+            this.pnlWizards.Size = new Size(290, 70);
             this.btnOnlineBackup.Size = new Size(120, 28);
             this.btnOnlineBackup.Text = "Online backup";
             this.btnOnlineBackup.Click += new EventHandler(this.btnOnlineBackup_Click);
             this.btnOnlineRecovery.Size = new Size(120, 28);
             this.btnOnlineRecovery.Text = "Online recovery";
             this.btnOnlineRecovery.Click += new EventHandler(this.btnOnlineRecovery_Click);
-            this.btnSignOut.Location = new Point(210, 92);
+            this.pnlWizards.Controls.AddRange(new Control[] { this.btnOnlineBackup, this.btnOnlineRecovery, this.btnLocalBackup, this.btnLocalRestore });
+            this.btnLocalBackup.Size = new Size(120, 28);
+            this.btnLocalBackup.Text = "Local backup";
+            this.btnLocalBackup.Click += new EventHandler(this.btnLocalBackup_Click);
+            this.btnLocalRestore.Size = new Size(120, 28);
+            this.btnLocalRestore.Text = "Local restore";
+            this.btnLocalRestore.Click += new EventHandler(this.btnLocalRestore_Click);
+            this.btnSignOut.Location = new Point(210, 126);
             this.btnSignOut.Size = new Size(100, 28);
             this.btnSignOut.Text = "Sign out";
             this.btnSignOut.Click += new EventHandler(this.btnSignOut_Click);
@@ -203,7 +246,7 @@ namespace SStorageLib
             // FrmMain
             // 
             this.AcceptButton = this.btnSignIn;
-            this.ClientSize = new Size(340, 140);
+            this.ClientSize = new Size(340, 174);
             this.Controls.Add(this.pnlSignIn);
             this.Controls.Add(this.pnlHome);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
