@@ -373,12 +373,15 @@ namespace DorbeVex.Api
                 bw.FillTreeView();
                 // This is a modal dialog, so the method blocks until the user closes the wizard.
                 cmpw.ShowDialog();
-                // NotFinished, an explicit cancel and the close button all count as UserCancelled.
-                // A FinishResult not listed here throws, and the catch turns it into
-                // UnexpectedError.
+                // The results the wizard's last page finishes with count as Success. NotFinished,
+                // an explicit cancel and the close button all count as UserCancelled. A
+                // FinishResult not listed here throws, and the catch turns it into UnexpectedError.
                 switch (cmpw.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.CloseApplication:
+                    case FinishResult.GoToClassicView:
+                    case FinishResult.GoToHomePage:
                         SysLog.Info("LaunchOnlineBackupWizard(string titleText = {0}) = ResultCode.Success",
                             titleText);
                         return ResultCode.Success;
@@ -421,6 +424,9 @@ namespace DorbeVex.Api
                 switch (cmpw.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.CloseApplication:
+                    case FinishResult.GoToClassicView:
+                    case FinishResult.GoToHomePage:
                         SysLog.Info("LaunchOnlineBackupWizard() = ResultCode.Success");
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
@@ -457,15 +463,18 @@ namespace DorbeVex.Api
                 cmpw.TitleText = titleText;
                 cmpw.StartPosition = FormStartPosition.CenterScreen;
                 cmpw.ShowDialog();
+                cmpw.Dispose();
                 switch (cmpw.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.GoToHomePage:
                         SysLog.Info("LaunchOnlineRestoreWizard(string titleText = {0}) = ResultCode.Success",
                             titleText);
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
                     case FinishResult.UserCancelled:
                     case FinishResult.UserClosedByXButton:
+                    case FinishResult.GoToClassicView:
                         SysLog.Info("LaunchOnlineRestoreWizard(string titleText = {0}) = ResultCode.UserCancelled",
                             titleText);
                         return ResultCode.UserCancelled;
@@ -496,14 +505,17 @@ namespace DorbeVex.Api
                 WizardForm cmpw = OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(SOSLibrary.Global.Account);
                 cmpw.StartPosition = FormStartPosition.CenterScreen;
                 cmpw.ShowDialog();
+                cmpw.Dispose();
                 switch (cmpw.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.GoToHomePage:
                         SysLog.Info("LaunchOnlineRestoreWizard() = ResultCode.Success");
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
                     case FinishResult.UserCancelled:
                     case FinishResult.UserClosedByXButton:
+                    case FinishResult.GoToClassicView:
                         SysLog.Info("LaunchOnlineRestoreWizard() = ResultCode.UserCancelled");
                         return ResultCode.UserCancelled;
                     default:
@@ -569,12 +581,15 @@ namespace DorbeVex.Api
                 switch (form.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.Exit:
+                    case FinishResult.ShowManageLocalBackup:
                         SysLog.Info("LaunchLocalBackupWizard(string backupSetID = {0}, string titleText = {1}) = ResultCode.Success",
                             backupSetID, titleText);
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
                     case FinishResult.UserCancelled:
                     case FinishResult.UserClosedByXButton:
+                    case FinishResult.GoToClassicView:
                         SysLog.Info("LaunchLocalBackupWizard(string backupSetID = {0}, string titleText = {1}) = ResultCode.UserCancelled",
                             backupSetID, titleText);
                         return ResultCode.UserCancelled;
@@ -631,12 +646,15 @@ namespace DorbeVex.Api
                 switch (form.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.Exit:
+                    case FinishResult.ShowManageLocalBackup:
                         SysLog.Info("LaunchLocalBackupWizard(string backupSetID = {0}) = ResultCode.Success",
                             backupSetID);
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
                     case FinishResult.UserCancelled:
                     case FinishResult.UserClosedByXButton:
+                    case FinishResult.GoToClassicView:
                         SysLog.Info("LaunchLocalBackupWizard(string backupSetID = {0}) = ResultCode.UserCancelled",
                             backupSetID);
                         return ResultCode.UserCancelled;
@@ -690,12 +708,15 @@ namespace DorbeVex.Api
                 switch (form.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.Exit:
+                    case FinishResult.ShowManageLocalBackup:
                         SysLog.Info("LaunchLocalRestoreWizard(string backupSetID = {0}, string titleText = {1}) = ResultCode.Success",
                             backupSetID, titleText);
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
                     case FinishResult.UserCancelled:
                     case FinishResult.UserClosedByXButton:
+                    case FinishResult.GoToClassicView:
                         SysLog.Info("LaunchLocalRestoreWizard(string backupSetID = {0}, string titleText = {1}) = ResultCode.UserCancelled",
                             backupSetID, titleText);
                         return ResultCode.UserCancelled;
@@ -745,12 +766,15 @@ namespace DorbeVex.Api
                 switch (form.FinishResult)
                 {
                     case FinishResult.Success:
+                    case FinishResult.Exit:
+                    case FinishResult.ShowManageLocalBackup:
                         SysLog.Info("LaunchLocalRestoreWizard(string backupSetID = {0}) = ResultCode.Success",
                             backupSetID);
                         return ResultCode.Success;
                     case FinishResult.NotFinished:
                     case FinishResult.UserCancelled:
                     case FinishResult.UserClosedByXButton:
+                    case FinishResult.GoToClassicView:
                         SysLog.Info("LaunchLocalRestoreWizard(string backupSetID = {0}) = ResultCode.UserCancelled",
                             backupSetID);
                         return ResultCode.UserCancelled;

@@ -69,7 +69,7 @@ internal static class ApiExample
         }
 
         string setFile = Path.Combine(Path.GetTempPath(), "ApiExample.qic");
-        if (Print("EnumerateLocalBackupSets", Api.EnumerateLocalBackupSets(out sets), Join(sets)) == ResultCode.Success && !sets.Contains("ApiExample"))
+        if (Print("EnumerateLocalBackupSets", Api.EnumerateLocalBackupSets(out sets), Join(sets)) == ResultCode.Success && (!sets.Contains("ApiExample") || !File.Exists(setFile)))
         {
             // No set yet: one of the folder, saved as the local backup wizard's last page saves it.
             new BackupSet { Name = "ApiExample", Folders = folder }.Save(setFile, false);

@@ -338,6 +338,9 @@ namespace CyveTix.Recovery
             {
                 components.Dispose();
             }
+            // The service outlives the wizard: a later refresh must not call this step.
+            this.recoveryService.Finish -= this.LoadRecoveryDataService_Finish;
+            this.recoveryService.Progress -= this.recoveryDataService_PartRefreshed;
             base.Dispose(disposing);
         }
         #endregion
