@@ -38,7 +38,7 @@ namespace Tests
             switched = DBManager.SwitchTo(db);
             string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"));
             Directory.CreateDirectory(server);
-            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "201 wizard pw Active 1" });
+            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "301 wizard pw Active 1" });
             Directory.CreateDirectory(files);
             account = new Account("wizard", "pw");
         }
