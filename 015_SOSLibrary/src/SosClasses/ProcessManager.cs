@@ -17,11 +17,12 @@ namespace SOSLibrary.SosClasses
         }
 
         /// <summary>
-        /// The local backup runner, soslocalbackup.exe.
+        /// The local backup runner that the LocalBackup control names as its BackupRunner,
+        /// AxLocalBackup.exe.
         /// </summary>
         public static bool IsSosLocalBackupRunning()
         {
-            return IsRunning("soslocalbackup");
+            return IsRunning("AxLocalBackup");
         }
 
         /// <summary>
