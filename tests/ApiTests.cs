@@ -16,29 +16,13 @@ namespace Tests {
     using Xunit;
 
     /// <summary>DorbeVex.Api over a copy of dbConfig.mdb and the server stand-in.</summary>
-    public class ApiTests : IDisposable {
-        private readonly string db = Path.GetTempFileName(), files = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private readonly IDisposable switched;
+    public class ApiTests : ServerTest {
         private string[] none, errors;
 
-        public ApiTests() {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DBManager.dbConfigFileName), db, true);
-            switched = DBManager.SwitchTo(db);
-            string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"));
-            Directory.CreateDirectory(server);
-            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "301 apiuser pw Active 2048", "302 old pw Expired 2048",
-                "303 locked pw Locked 2048", "304 gone pw Cancelled 2048", "305 idle pw Inactive 2048" });
-            if (Directory.Exists(Path.Combine(server, "301")))
-                Directory.Delete(Path.Combine(server, "301"), true);
-            Directory.CreateDirectory(files);
+        public ApiTests() : base("301 apiuser pw Active 2048", "302 old pw Expired 2048",
+                "303 locked pw Locked 2048", "304 gone pw Cancelled 2048", "305 idle pw Inactive 2048") {
             File.WriteAllText(Path.Combine(files, "alpha.txt"), "one");
             File.WriteAllText(Path.Combine(files, "beta.txt"), "two");
-        }
-
-        public void Dispose() {
-            switched.Dispose();
-            File.Delete(db);
-            Directory.Delete(files, true);
         }
 
         /// <summary>Protects the folder through OnlineBackupApi and backs it up as the upload agent that BackupNowOnline starts does.</summary>

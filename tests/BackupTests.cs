@@ -12,26 +12,9 @@ namespace Tests {
     using Xunit;
 
     /// <summary>Protect lists and account options in a copy of dbConfig.mdb; back up now through the upload agent to the server stand-in.</summary>
-    public class BackupTests : IDisposable {
-        private readonly string db = Path.GetTempFileName(), files = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private readonly IDisposable switched;
-
-        public BackupTests() {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DBManager.dbConfigFileName), db, true);
-            switched = DBManager.SwitchTo(db);
-            string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"));
-            Directory.CreateDirectory(server);
-            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "101 uploader pw Active 2048", "102 small pw Active 1" });
-            foreach (string id in new[] { "101", "102" })
-                if (Directory.Exists(Path.Combine(server, id)))
-                    Directory.Delete(Path.Combine(server, id), true);
+    public class BackupTests : ServerTest {
+        public BackupTests() : base("101 uploader pw Active 2048", "102 small pw Active 1") {
             Directory.CreateDirectory(Path.Combine(files, "sub"));
-        }
-
-        public void Dispose() {
-            switched.Dispose();
-            File.Delete(db);
-            Directory.Delete(files, true);
         }
 
         private static StringCollection List(params string[] paths) {

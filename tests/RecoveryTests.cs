@@ -14,25 +14,9 @@ namespace Tests {
     using Xunit;
 
     /// <summary>Online recovery over a copy of dbConfig.mdb and the server stand-in: the search SQL, the refresh of tbl_Recover, a version's restore.</summary>
-    public class RecoveryTests : IDisposable {
-        private readonly string db = Path.GetTempFileName(), files = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private readonly IDisposable switched;
-
-        public RecoveryTests() {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DBManager.dbConfigFileName), db, true);
-            switched = DBManager.SwitchTo(db);
-            string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"));
-            Directory.CreateDirectory(server);
-            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "201 restorer pw Active 2048" });
-            if (Directory.Exists(Path.Combine(server, "201")))
-                Directory.Delete(Path.Combine(server, "201"), true);
+    public class RecoveryTests : ServerTest {
+        public RecoveryTests() : base("201 restorer pw Active 2048") {
             Directory.CreateDirectory(Path.Combine(files, "docs"));
-        }
-
-        public void Dispose() {
-            switched.Dispose();
-            File.Delete(db);
-            Directory.Delete(files, true);
         }
 
         /// <summary>Backs up docs/a.txt ("one") and docs/b.txt, then a.txt changed to "two".</summary>

@@ -26,28 +26,13 @@ namespace Tests
     /// window's handling of a wizard's end, on a copy of dbConfig.mdb and an account of 1 KB.
     /// </summary>
     [Collection("WinForms")]
-    public class WizardTests : IDisposable
+    public class WizardTests : ServerTest
     {
-        private readonly string db = Path.GetTempFileName(), files = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        private readonly IDisposable switched;
         private readonly Account account;
 
-        public WizardTests()
+        public WizardTests() : base("301 wizard pw Active 1")
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DBManager.dbConfigFileName), db, true);
-            switched = DBManager.SwitchTo(db);
-            string server = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"));
-            Directory.CreateDirectory(server);
-            File.WriteAllLines(Path.Combine(server, "accounts.txt"), new[] { "301 wizard pw Active 1" });
-            Directory.CreateDirectory(files);
             account = new Account("wizard", "pw");
-        }
-
-        public void Dispose()
-        {
-            switched.Dispose();
-            File.Delete(db);
-            Directory.Delete(files, true);
         }
 
         private string NewFile(string name, int size)
