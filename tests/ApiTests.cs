@@ -178,12 +178,16 @@ namespace Tests {
         }
 
         [Fact]
-        public void AnAccountIsCreatedOnceAndSignsIn() {
+        public void AnAccountIsCreatedOnceAndSignsInAsDoAccountsAddedByHandBeforeAndAfter() {
             var api = new ClientAPI();
+            string accounts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppSettings.GetSettings("ServerFolder"), "accounts.txt");
+            File.AppendAllText(accounts, "306 before pw Active 2048");
             Assert.Equal(ResultCode.Success, api.CreateAccount("New", "newapi", "pw3", "new@example.com"));
             Assert.Equal(ResultCode.CreateAccount_UserNameAlreadyTaken, api.CreateAccount("New", "NewApi", "pw4", "new@example.com"));
             Assert.Equal(ResultCode.InvalidInputParameters, api.CreateAccount("New", "", "", ""));
-            Assert.Equal(ResultCode.Success, api.Authenticate("newapi", "pw3"));
+            File.AppendAllText(accounts, "308 after pw Active 2048\n");
+            Assert.Equal(new[] { ResultCode.Success, ResultCode.Success, ResultCode.Success },
+                new[] { api.Authenticate("newapi", "pw3"), api.Authenticate("before", "pw"), api.Authenticate("after", "pw") });
         }
     }
 }

@@ -47,8 +47,10 @@ namespace DorbeVex.Web
 
         public static void Add(UserService.UserAccount account)
         {
-            File.AppendAllText(FileName, string.Format("{0}{1} {2} {3} {4} {5}", Environment.NewLine,
-                account.Id, account.Login, account.Password, account.Status, account.QuotaInKb));
+            string text = File.Exists(FileName) ? File.ReadAllText(FileName) : string.Empty;
+            // A last line written without its line break (by hand, say) first gets one.
+            File.AppendAllText(FileName, string.Format("{0}{1} {2} {3} {4} {5}{6}", text.Length > 0 && !text.EndsWith("\n") ? Environment.NewLine : string.Empty,
+                account.Id, account.Login, account.Password, account.Status, account.QuotaInKb, Environment.NewLine));
         }
     }
 }
