@@ -72,6 +72,21 @@ namespace Tests {
             Assert.Equal(2, DBManager.GetDataTable("select dCompleted from tbl_historymaster where tStatus = 'Complete' AND tUsername = ?", "uploader").Rows.Count);
         }
 
+        [Theory]
+        [InlineData(FilterType.Off, "*.txt", "notes.txt photo.jpg report.txt song.mp3")]
+        [InlineData(FilterType.Include, "*.TXT; *.jpg", "notes.txt photo.jpg report.txt")]
+        [InlineData(FilterType.Exclude, "*.txt ;*.MP3", "photo.jpg")]
+        [InlineData(FilterType.Include, " ; ", "notes.txt photo.jpg report.txt song.mp3")]
+        public void BackUpNowSendsOnlyTheFilesThatTheAccountsFileTypeFilterLetsThrough(FilterType filter, string mask, string sent) {
+            foreach (string file in new[] { "report.txt", "photo.jpg", "song.mp3", "sub/notes.txt" })
+                File.WriteAllText(Path.Combine(files, file), file);
+            var account = new Account("uploader", "pw") { FileTypeFilter = filter, CustomMask = mask };
+            account.Update();
+            ProtectListsService.AddToProtectLists("uploader", List(), List(files));
+            Assert.True(new BackupNow("uploader").Run());
+            Assert.Equal(sent, string.Join(" ", new ClientService().GetVersions(account.id).Select(v => Path.GetFileName(v.ClientFname)).OrderBy(n => n)));
+        }
+
         [Fact]
         public void TheServerRefusesAnUploadOverTheQuota() {
             File.WriteAllBytes(Path.Combine(files, "a.bin"), new byte[600]);

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using DorbeVex.Common;
 using DorbeVex.Integration.UploadAgent;
 using DorbeVex.Integration.UploadAgent.Protect;
@@ -15,7 +16,8 @@ namespace SOSUploadAgent
     /// <summary>
     /// Uploads the login's protected files (those in the protected folders too) that the server
     /// has no version of, or that changed since their last version, as a new version each; in
-    /// live protect, every file of the list that live protect exported.
+    /// live protect, every file of the list that live protect exported; either way only the files
+    /// that the account's file type filter lets through.
     /// </summary>
     public class BackupNow
     {
@@ -55,6 +57,12 @@ namespace SOSUploadAgent
             // The server keeps the upload time to the second.
             files = files.Where(f => f.Exists).GroupBy(f => f.FullName).Select(g => g.First())
                 .Where(f => liveProtect || !lastUploads.TryGetValue(f.FullName, out DateTime at) || f.LastWriteTime.AddTicks(-(f.LastWriteTime.Ticks % TimeSpan.TicksPerSecond)) > at).ToList();
+            // The account's file type filter: only the files whose name fits one of its masks
+            // ("*.doc; *.xls"), or only those that fit none; no masks filter nothing.
+            Regex[] masks = account.CustomMask.Split(';').Select(m => m.Trim()).Where(m => m.Length > 0)
+                .Select(m => new Regex("^" + Regex.Escape(m).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase)).ToArray();
+            if (account.FileTypeFilter != FilterType.Off && masks.Length > 0)
+                files = files.Where(f => masks.Any(m => m.IsMatch(f.Name)) == (account.FileTypeFilter == FilterType.Include)).ToList();
 
             int uploaded = 0;
             var protect = new ProtectApi();
