@@ -21,6 +21,7 @@ namespace Tests {
 
         public ApiTests() : base("301 apiuser pw Active 2048", "302 old pw Expired 2048",
                 "303 locked pw Locked 2048", "304 gone pw Cancelled 2048", "305 idle pw Inactive 2048") {
+            TaskScheduler.TaskFolder.Path = Path.Combine(files, "tasks");
             File.WriteAllText(Path.Combine(files, "alpha.txt"), "one");
             File.WriteAllText(Path.Combine(files, "beta.txt"), "two");
         }
@@ -157,7 +158,6 @@ namespace Tests {
 
         [Fact]
         public void ALocalBackupSetIsListedRunAndRemoved() {
-            TaskScheduler.TaskFolder.Path = Path.Combine(files, "tasks");
             string set = Path.Combine(files, "docs.qic");
             new BackupSet { Name = "Docs", Files = Path.Combine(files, "alpha.txt") }.Save(set, false);
             TaskService.SaveTaskLocalBackup(new TaskTimeHourly(2), "Docs", typeof(BackupSet).Assembly.Location, "default", set);

@@ -110,12 +110,10 @@ namespace Tests
         [Fact]
         public void SettingsAreThereAgainAfterSave()
         {
-            string file = Path.Combine(Services.GetLocalPath(string.Empty), "ScanSettings.xml");
-            string kept = File.Exists(file) ? File.ReadAllText(file) : null;
             var repository = new ScanSettingsRepository();
-            try
+            using (new KeptFile(KeptFile.ScanSettings))
             {
-                File.Delete(file);
+                File.Delete(KeptFile.ScanSettings);
                 Assert.Null(repository.Load());
                 settings.ScanAll = true;
                 settings.Accumulators()[2].Enabled = false;
@@ -129,13 +127,6 @@ namespace Tests
                 Assert.Equal(new[] { true, true, false, true }, loaded.Accumulators().Select(a => a.Enabled));
                 Assert.Equal(new FileSize(5, SizeUnit.Kb), loaded.Accumulators()[1].FilterFileSize.MinSize);
                 Assert.Equal(new FileSize(2, SizeUnit.Gb), loaded.Accumulators()[1].FilterFileSize.MaxSize);
-            }
-            finally
-            {
-                if (kept == null)
-                    File.Delete(file);
-                else
-                    File.WriteAllText(file, kept);
             }
         }
     }
