@@ -115,6 +115,21 @@ namespace Tests {
         }
 
         [Fact]
+        public void OnlineBackupOptionsSetAfterOneSignInAreReadBackAfterANewOne() {
+            var backup = new OnlineBackupApi();
+            backup.Login("apiuser", "pw");
+            Assert.Equal(ResultCode.Success, backup.SetOnlineBackupProperties(new OnlineBackupProperties {
+                ConnectionSpeed = 2, ReportsEmailAddress = "me@example.com", SendEmailReport = true,
+                FileTypeFilterState = FileTypeFilterState.InclusionFilter, FileTypeFilterExtensions = "*.txt" }));
+            OnlineBackupProperties read;
+            var again = new OnlineBackupApi();
+            again.Login("apiuser", "pw");
+            Assert.Equal(ResultCode.Success, again.GetOnlineBackupProperties(out read));
+            Assert.Equal(new object[] { 2, "me@example.com", true, FileTypeFilterState.InclusionFilter, "*.txt" },
+                new object[] { read.ConnectionSpeed, read.ReportsEmailAddress, read.SendEmailReport, read.FileTypeFilterState, read.FileTypeFilterExtensions });
+        }
+
+        [Fact]
         public void BackUpNowStartsTheUploadAgentOnce() {
             var api = new ClientAPI();
             var backup = new OnlineBackupApi();

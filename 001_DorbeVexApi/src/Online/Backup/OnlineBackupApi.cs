@@ -719,6 +719,7 @@ namespace DorbeVex.Api.Online.Backup
                         Account.FileTypeFilter = FilterType.Off;
                         break;
                 }
+                Account.Update();
                 // Speed s is stored as 7 + 4s async threads, e.g. s = 4 gives 23;
                 // GetOnlineBackupProperties reverses this.
                 Global.WriteNumberOfAsyncThreads(Account.Login, 7 + connectionSpeed * 4);
