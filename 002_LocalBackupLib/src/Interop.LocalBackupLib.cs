@@ -941,11 +941,29 @@ namespace LocalBackupLib
         }
 
         /// <summary>
-        /// Only suppresses finalization; sinks are unadvised and the connection point released in
-        /// the remove_ methods.
+        /// Unadvises every sink still registered, releases the shared connection point and
+        /// suppresses finalization.
         /// </summary>
         public void Dispose()
         {
+            lock (this)
+            {
+                if ((this.m_ConnectionPoint != null))
+                {
+                    int len = this.m_aEventSinkHelpers.Count;
+                    for (int i = 0; (i < len); i = (i + 1))
+                    {
+                        _DAxLocalBackupEvents_SinkHelper _SinkHelper = ((_DAxLocalBackupEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
+                        this.m_ConnectionPoint.Unadvise(_SinkHelper.m_dwCookie);
+                    }
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(this.m_ConnectionPoint))
+                    {
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             System.GC.SuppressFinalize(this);
         }
     }
