@@ -283,9 +283,9 @@ namespace LocalBackup
 
 		private void chkScheduled_CheckedChanged(object sender, EventArgs e)
 		{
-			// Only a visible checkbox can disable scheduling; in Create and Edit modes the box is
-			// hidden, so the flag stays false whatever its checked state.
-			_disableSchedule = chkScheduled.Visible && !chkScheduled.Checked;
+			// Only Create_AllowDisable mode, which shows the checkbox, can disable scheduling; in
+			// Create and Edit modes the box is hidden, so the flag stays false whatever its checked state.
+			_disableSchedule = _shedulerEditMode == ShedulerMode.Create_AllowDisable && !chkScheduled.Checked;
 			OnRunModeChenged();
 		}
 
