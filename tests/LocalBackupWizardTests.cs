@@ -111,8 +111,8 @@ namespace Tests
             Set("txtFileset", Path.Combine(dir, "c.txt"));
             Assert.NotNull(NextAnswering("OK"));
 
-            Assert.Equal("EditScedulePage BackupManageSchedules BackupFilesetPage", string.Join(" ", pages));
-            Assert.Equal(2, exits);
+            Assert.Equal("EditScedulePage BackupFilesetPage", string.Join(" ", pages));
+            Assert.Equal(3, exits);
             Task task = TaskService.GetTasksLocalBackup().Cast<Task>().Single();
             Assert.Equal(Frequency.Weekly, task.Triggers[0].Frequency);
             Stubs.LocalBackup.BackupSet set = Stubs.LocalBackup.BackupSet.Load(file);

@@ -369,10 +369,13 @@ namespace LocalBackup
 							MessageBoxIcon.Asterisk);
 					}
 					
-					// The edit state is cleared and the step goes back to the schedule list
-					// whether or not the save succeeded.
+					// The edit state is cleared whether or not the save succeeded. The step then
+					// goes back to the schedule list, or Exit is raised for an outside caller.
 					_editScheduler = null;
-					StepControlValue = StepControlEnum.ManageSchedule;
+					if(_loadEditWizardStepFromExternalCode)
+						OnExit();
+					else
+						StepControlValue = StepControlEnum.ManageSchedule;
 					break;
 				case StepControlEnum.EditFileSet:
 					DialogResult result = DorbeVex.UI.SOSMessageBox.Show(this.ParentForm, DorbeVex.Common.Resources.MB_ConfirmEditFileSet, 
