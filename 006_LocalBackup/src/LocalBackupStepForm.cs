@@ -264,6 +264,7 @@ namespace LocalBackup
 		{
 			ucBaseWizardContainer.TitleText = formResources.Title;
 			ucBaseWizardContainer.DescriptionText = formResources.LeftPaneText;
+			currentDescription = formResources.LeftPaneText;
 		}
 
 		/// <summary>
@@ -273,7 +274,6 @@ namespace LocalBackup
 		private void ShowControlSpecificInformation(object sender, WizardPageControlChangedEventArgs e)
 		{
 			global::DorbeVex.Common.SysLog.Info("Control event: " + e.Ctrl);
-			currentDescription = ucBaseWizardContainer.DescriptionText;
 			switch (e.Ctrl)
 			{
 				case LocalBackupLib._WizardControlEnum.OnCmbManageScheduleControlEnter:
