@@ -147,8 +147,7 @@ namespace DorbeVex.Common {
         }
 
         /// <summary>
-        /// The connection must already be open. Failures are logged and reported as 0, which looks
-        /// the same as a statement that affected no rows.
+        /// The connection must already be open. Failures are logged and rethrown.
         /// </summary>
         public static int ExecuteOpenNonQuery(OleDbCommand command, OleDbConnection connection, OleDbParameter[] oleParameters) {
             int result;
@@ -165,7 +164,7 @@ namespace DorbeVex.Common {
             catch (Exception exception) {
                 SysLog.Error(exception, "While executing SQL [{0}] with parameters [{1}]",
                              command.CommandText, GetParameters(oleParameters));
-                result = 0;
+                throw;
             }
             return result;
         }
