@@ -25,6 +25,9 @@ namespace DorbeVex.Common
 		[DllImport("Shell32.dll", CharSet=CharSet.Auto)]
 		public static extern uint ExtractIconEx (string lpszFile, int nIconIndex, IntPtr[] phiconLarge, IntPtr[] phiconSmall, uint nIcons);
 
+		[DllImport("user32.dll")]
+		static extern bool DestroyIcon (IntPtr hIcon);
+
 		/// <summary>
 		/// This is passed as the attributes argument but only takes effect when UseFileAttributes
 		/// is among the flags.
@@ -200,11 +203,18 @@ namespace DorbeVex.Common
 				return null;
 			SHGFI flags = SHGFI.Icon;
 			SHFILEINFO info = GetIconInfo (strPath, flags);
-			// A zero handle means the shell found no icon. The icon handle that is returned is not
-			// destroyed here.
+			// A zero handle means the shell found no icon. The icon handle that is returned is
+			// destroyed once it has been copied to a bitmap.
 			if (info.hIcon == IntPtr.Zero)
 				return null;
-			return Bitmap.FromHicon (info.hIcon);
+			try
+			{
+				return Bitmap.FromHicon (info.hIcon);
+			}
+			finally
+			{
+				DestroyIcon (info.hIcon);
+			}
 		}
 		#endregion
 	}
