@@ -76,6 +76,23 @@ namespace Tests {
         }
 
         [Fact]
+        public void AProxyWithoutAUserIsAppliedWithoutCredentials() {
+            var api = new ClientAPI();
+            bool enabled; string address, user, password; int port;
+            api.GetProxySettings(out enabled, out address, out port, out user, out password);
+            System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+            using (new KeptFile(Path.Combine(Services.GetLocalPath(string.Empty), "InternetSettings.xml"))) {
+                try {
+                    Assert.True(api.SetProxySettings(true, "localhost", 3128, null, null));
+                    Assert.Null(System.Net.WebRequest.DefaultWebProxy.Credentials);
+                } finally {
+                    api.SetProxySettings(enabled, address, port, user, password);
+                    System.Net.WebRequest.DefaultWebProxy = proxy;
+                }
+            }
+        }
+
+        [Fact]
         public void CallsOfTheSignedOutAreRefused() {
             var api = new ClientAPI();
             var backup = new OnlineBackupApi();

@@ -104,9 +104,8 @@ namespace DorbeVex.Common
 		    	// This throws if Address is null. Port must be in the valid TCP range for the
 		    	// WebProxy to be usable.
 		    	prox = new System.Net.WebProxy(_address.Trim(), _port);
-			    // User is read without a null check, so proxy settings with no user element throw
-			    // here.
-			    if(_instance.User.Length != 0)
+			    // A missing or empty user gives a proxy without credentials.
+			    if(!string.IsNullOrEmpty(_instance.User))
 				{
 				    System.Net.NetworkCredential creditionals = new System.Net.NetworkCredential (_user, _password);
 				    prox.Credentials = creditionals;
@@ -121,7 +120,7 @@ namespace DorbeVex.Common
 			if(_proxyEnable)
 			{
 				// The password is always masked in the trace text, while the user name is logged.
-				if(_user.Length != 0)
+				if(!string.IsNullOrEmpty(_user))
 					return String.Format("server:{0}, port:{1}, login {2}, password {3}", _address.Trim(), _port, _user, "****");
 				return String.Format("server:{0}, port:{1}. Without authentication", _address.Trim(), _port);
 			}
