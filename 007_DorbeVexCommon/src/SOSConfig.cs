@@ -386,6 +386,7 @@ namespace DorbeVex.Common
 
             // Set even when validation fails, so IsValid keeps returning the cached false until
             // Load is called again.
+            isValid = result;
             validated = true;
             return result;
         }
