@@ -164,8 +164,9 @@ namespace DorbeVex.Common
             {
                 path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), AppSettings.ApplicationCaption);
 
-                if (!CreatePathIfNotExist(path))
-                    throw new IOException();
+                // The user's own profile folder is made without the rule for every user that
+                // CreatePathIfNotExist gives the shared folders.
+                Directory.CreateDirectory(path);
             }
 
             return path;
