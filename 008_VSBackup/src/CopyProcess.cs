@@ -198,7 +198,8 @@ namespace VSBackup
 					cfp = new CopyFileProcess(oldFileName, newFileName);
 					// Forwards each file's progress to this object's subscribers; ClearCopyList
 					// unhooks it.
-					cfp.OnCopyProgress += new CopyProgressEventHandler(OnCopyProgress);
+					if (OnCopyProgress != null)
+						cfp.OnCopyProgress += new CopyProgressEventHandler(OnCopyProgress);
 					_copyFileProcesses.Add(oldFileName + newFileName, cfp);
 				}
 
@@ -353,10 +354,12 @@ namespace VSBackup
 					fromName = copyFile.OldFileName;
 					toName = copyFile.NewFileName;
 					// Start and complete are raised on the copy thread, once per file.
-					OnCopyStart(fromName, toName);
+					if (OnCopyStart != null)
+						OnCopyStart(fromName, toName);
 					CopyResult retval = copyFile.Copy();
 
-					OnCopyComplete(fromName, toName, retval);
+					if (OnCopyComplete != null)
+						OnCopyComplete(fromName, toName, retval);
 				}
 				DorbeVex.Common.SysLog.Info("Done");
 					
@@ -366,7 +369,8 @@ namespace VSBackup
 				string sMessage = "Error during " + fromName + " file copy to " + toName + ".";
 				DorbeVex.Common.SysLog.Error(e, sMessage);
 				// One exception ends the whole run; files after the failing one are not copied.
-				OnCopyError(fromName, toName, CopyError.General, e.Message);
+				if (OnCopyError != null)
+					OnCopyError(fromName, toName, CopyError.General, e.Message);
 			}
 			finally
 			{
