@@ -220,10 +220,9 @@ namespace VSBackup
                         if (_vss.DoSnapshotSet(out moVssAsync) == true)
                         {
                             int pfStatus = 0;
-                            // Polls every 500 ms until the async status is finished; no other
-                            // status ends the loop, so a cancel or error reported here keeps it
-                            // polling.
-                            while (pfStatus != VSS_S_ASYNC_FINISHED)
+                            // Polls every 500 ms while the async status is still pending; any
+                            // other status ends the loop, and only finished counts as success.
+                            while (pfStatus == 0 || pfStatus == VSS_S_ASYNC_PENDING)
                             {
                                 // Pause holds the polling loop without stopping VSS itself.
                                 while (_pause)
@@ -239,7 +238,7 @@ namespace VSBackup
                                 System.Threading.Thread.Sleep(500);
                             }
 
-                            retval = true;
+                            retval = pfStatus == VSS_S_ASYNC_FINISHED;
                         }
                     }
                 }
