@@ -272,12 +272,17 @@ namespace VSBackup
                         SysLog.Debug ( "DeleteSnapshot. Snapshot device name=[{0}]" , snapshotDevice );
                         // The entry is removed even when Delete returns false, so a later
                         // CreateSnapshot builds a new snapshot rather than reusing this one.
-                        ok = current.Delete ( );
-
-                        lock ( _externalSnapshots )
+                        try
                         {
-                            SysLog.Debug ( "DeleteSnapshot. Removing snapshot from a list of snapshots." );
-                            _externalSnapshots.Remove ( volume );
+                            ok = current.Delete ( );
+                        }
+                        finally
+                        {
+                            lock ( _externalSnapshots )
+                            {
+                                SysLog.Debug ( "DeleteSnapshot. Removing snapshot from a list of snapshots." );
+                                _externalSnapshots.Remove ( volume );
+                            }
                         }
                     }
                 }
