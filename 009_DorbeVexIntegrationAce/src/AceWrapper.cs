@@ -31,11 +31,15 @@ namespace DorbeVex.Integration.Ace
 
 			AceWrap ace = new AceWrap();
 			ace.Progress += new ProgressEventHandler(this.ace_Progress);
-			// When the library does not initialise, nothing is added and no error is raised.
+			// When the library does not initialise, nothing is added and an error is raised.
 			if (ace.CallAceInitDll(fileDirectory))
 			{
 				// Passes an empty string and 0 as the third and fourth arguments.
 				ace.CallAceAdd(finalFile, initialFile, "", 0, false);
+			}
+			else
+			{
+				throw new InvalidOperationException(string.Format("Ace library could not be initialised for {0}", fileDirectory));
 			}
 			ace.Progress -= new ProgressEventHandler(this.ace_Progress);
 		}
@@ -47,13 +51,21 @@ namespace DorbeVex.Integration.Ace
 		{
 			AceWrap ace = new AceWrap();
 			ace.Progress += new ProgressEventHandler(this.ace_Progress);
-			// Initialisation uses the destination folder; if it fails the method returns silently
-			// with nothing logged.
+			// Initialisation uses the destination folder; if it fails an exception is thrown.
 			if (ace.CallAceInitDll(finalDirectory))
 			{
-                // The result of the extraction is only logged, never returned or thrown.
-                string str = ace.CallAceExtract(initialFile, finalDirectory, 0) ? "File {0} has been decompressed successfuly" : "Error decompressing {0} file";
+                // The result of the extraction is logged, and a failure is thrown.
+                bool extracted = ace.CallAceExtract(initialFile, finalDirectory, 0);
+                string str = extracted ? "File {0} has been decompressed successfuly" : "Error decompressing {0} file";
 				SysLog.Info(str, initialFile);
+				if (!extracted)
+				{
+					throw new InvalidOperationException(string.Format(str, initialFile));
+				}
+			}
+			else
+			{
+				throw new InvalidOperationException(string.Format("Ace library could not be initialised for {0}", finalDirectory));
 			}
 			// Skipped when an exception escapes, leaving the handler attached to the local
 			// AceWrap.

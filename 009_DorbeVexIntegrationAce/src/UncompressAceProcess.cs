@@ -64,9 +64,8 @@ using DorbeVex.Common;
 				AceWrapper ace = new AceWrapper();
 				ace.Progress += new ProgressEventHandler(this.ace_Progress);
 				
-				// ExtractFile only logs a failed extraction and does not throw, so a failure
-				// reported by the library still ends as SuccessfullyComplete; only exceptions
-				// reach ErrorComplete.
+				// ExtractFile throws when the library fails to start or to extract, which ends
+				// as ErrorComplete.
 				ace.ExtractFile(_archiveFileName, _destinationDir);
                 // Skipped when ExtractFile throws; the wrapper is local to this call, so the
                 // handler never outlives it.
