@@ -110,7 +110,7 @@ namespace DorbeVex.Integration.UploadAgent.Protect
 
                 // The size doubles go through ToString then int.Parse/long.Parse, so a fractional
                 // value, or one above int.MaxValue for the two file sizes, throws FormatException
-                // or OverflowException here; the catch below logs it and no event fires.
+                // or OverflowException here; the catch below logs it and fires the error event.
                 // fileIdToProtect is passed as the user state and read back in the completion
                 // handler.
                 protectSvc.protect2Async ( username, password, actualfile_name, actualfile_path,
@@ -126,9 +126,10 @@ namespace DorbeVex.Integration.UploadAgent.Protect
                 }
             catch ( Exception e )
                 {
-                // Failures before the request is sent are only logged; callers get no error event
-                // for them.
+                // Failures before the request is sent are logged and reported through the error
+                // event.
                 Common.SysLog.LogError ( e, "Error calling Protect()");
+                ProtectErrorInternal ( fileIdToProtect, Library.ReturnCode.GeneralError.ToString (), e.Message );
                 }
             }
         /// <summary>
@@ -139,9 +140,10 @@ namespace DorbeVex.Integration.UploadAgent.Protect
         [DispId(2)]
         void protect_protect2Completed ( object sender, Library.protect2CompletedEventArgs e )
             {
-            // -1 and empty strings are the values passed on if parsing stops part way, though an
-            // exception here skips both events.
+            // -1 and empty strings are the values passed on if parsing stops part way; an
+            // exception here leads to the error event.
             int fileIdToProtect = -1;
+            bool eventFired = false;
             int baseLinePk = -1;
             string result = "";
             string errorMsg = "";
@@ -153,7 +155,7 @@ namespace DorbeVex.Integration.UploadAgent.Protect
                 // errorMsg must hold the server text before the fallback below, so an empty
                 // description can be replaced by the result name.
                 errorMsg = e.argStrOutErrorDesc;	//do not move this line down to the section where the error message is set
-                // The cast throws if the user state is not a boxed int, and then neither event
+                // The cast throws if the user state is not a boxed int, and then the error event
                 // fires.
                 fileIdToProtect = ( int ) e.UserState;
 
@@ -182,16 +184,24 @@ namespace DorbeVex.Integration.UploadAgent.Protect
                 // error event.
                 if ( returnCode.Equals ( Library.ReturnCode.Success ) == true )
                     {
+                        eventFired = true;
                         ProtectSuccessInternal ( fileIdToProtect, baseLinePk, result, errorMsg);
                     }
                 else
                     {
+                        eventFired = true;
                         ProtectErrorInternal ( fileIdToProtect, result, errorMsg );
                     }
                 }
             catch ( Exception ex )
                 {
                 Common.SysLog.LogError ( ex, "Error calling protect_protect2Completed()" );
+                if ( !eventFired )
+                    {
+                    if ( e.UserState is int )
+                        fileIdToProtect = ( int ) e.UserState;
+                    ProtectErrorInternal ( fileIdToProtect, Library.ReturnCode.GeneralError.ToString (), ex.Message );
+                    }
                 }
             }
 
