@@ -85,19 +85,21 @@ namespace EvriTro
 
         public void RenameProtectedFileInDatabase(string oldName, string newName)
         {
-            var con = DBManager.GetNewConnection();
-            var cmd = new OleDbCommand();
-            if (con.State == System.Data.ConnectionState.Closed)
+            using (var con = DBManager.GetNewConnection())
+            using (var cmd = new OleDbCommand())
             {
-                con.Open();
+                if (con.State == System.Data.ConnectionState.Closed)
+                {
+                    con.Open();
+                }
+                cmd.Connection = con;
+                // OleDb binds '?' markers by position, so the new name must be added before the old
+                // name.
+                cmd.CommandText = "update tbl_protect set tFname = ? where tFname = ?";
+                cmd.Parameters.Add(new OleDbParameter("@newFileName", newName));
+                cmd.Parameters.Add(new OleDbParameter("@oldFileName", oldName));
+                cmd.ExecuteNonQuery();
             }
-            cmd.Connection = con;
-            // OleDb binds '?' markers by position, so the new name must be added before the old
-            // name.
-            cmd.CommandText = "update tbl_protect set tFname = ? where tFname = ?";
-            cmd.Parameters.Add(new OleDbParameter("@newFileName", newName));
-            cmd.Parameters.Add(new OleDbParameter("@oldFileName", oldName));
-            cmd.ExecuteNonQuery();
         }
     }
 }
