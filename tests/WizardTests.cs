@@ -142,6 +142,7 @@ namespace Tests
         [Theory]
         [InlineData("", ".*", 0, "2999-12-31", "notes.txt report.doc")]
         [InlineData("note", ".*", 0, "2999-12-31", "notes.txt")]
+        [InlineData("NOTE", ".*", 0, "2999-12-31", "notes.txt")]
         [InlineData("", ".doc", 0, "2999-12-31", "report.doc")]
         [InlineData("", ".*", 15, "2999-12-31", "notes.txt")]
         [InlineData("", ".*", 0, "2026-01-11", "report.doc")]

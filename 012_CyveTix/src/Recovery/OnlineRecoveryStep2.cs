@@ -158,7 +158,7 @@ namespace CyveTix.Recovery
                 // The LIKE pattern runs against the whole stored path, so it can match on a folder
                 // name. This keeps only rows whose file name itself contains the name part.
                 if (!string.IsNullOrEmpty(tmpFileName) &&
-                    tmpFileName.IndexOf(searchFilter.FileNamePart) > -1)
+                    tmpFileName.IndexOf(searchFilter.FileNamePart, StringComparison.CurrentCultureIgnoreCase) > -1)
                 {
                     // A row with unexpected column types is logged and skipped instead of aborting
                     // the whole load.
