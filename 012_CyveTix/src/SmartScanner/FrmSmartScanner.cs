@@ -314,6 +314,7 @@ namespace CyveTix.SmartScanner
 
             uControlFilesSize ctlAccumulator = GetControlFilesSize(accumulator);
             ctlAccumulator.Visible = false;
+            accumulator.Enabled = oc.Checked;
             if (oc.Checked)
                 this.smartScanner.ScanStart(accumulator, RefreshFilesSize);
             else
