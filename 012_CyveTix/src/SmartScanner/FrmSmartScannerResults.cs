@@ -209,7 +209,9 @@ namespace CyveTix.SmartScanner {
 
                 SOSMessageBox.Show(this, "Folder was deleted or moved. Item will be removed from scan results.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 node.Delete();
-                selectedListViewItem.Remove();
+                cache.Remove(node);
+                listView.VirtualListSize = currentAccumulator.TotalFilesCount;
+                listView.Refresh();
                 selectedListViewItem = null;
 
                 return;
@@ -238,7 +240,9 @@ namespace CyveTix.SmartScanner {
 
                 SOSMessageBox.Show(this, "File was deleted or moved. It will be removed from search results.", Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 node.Delete();
-                selectedListViewItem.Remove();
+                cache.Remove(node);
+                listView.VirtualListSize = currentAccumulator.TotalFilesCount;
+                listView.Refresh();
                 selectedListViewItem = null;
 
                 return;
