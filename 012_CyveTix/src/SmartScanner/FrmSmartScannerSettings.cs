@@ -256,7 +256,16 @@ namespace CyveTix.SmartScanner
 
                         if (result == DialogResult.OK)
                         {
-                            this.btnAction_Click(this, EventArgs.Empty);
+                            this.scanSettings.Include(directory);
+                            foreach (ListViewItem row in this.ltvScanLocations.Items)
+                            {
+                                if (string.Equals(row.Text, directory, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    row.SubItems[1].Text = this.txtAutomaticallyAdded;
+                                }
+                            }
+
+                            this.ltvScanLocations_SelectedIndexChanged(this.ltvScanLocations, EventArgs.Empty);
                             return;
                         }
                         
