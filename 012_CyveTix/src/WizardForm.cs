@@ -91,8 +91,8 @@ namespace CyveTix
                     this.wizardContainer.ClickBack += new EventHandler(WizardContainer_ClickBack);
                     this.wizardContainer.ClickNext += new EventHandler(WizardContainer_ClickNext);
                     this.wizardContainer.Load += new EventHandler(WizardContainer_Load);
+                    wizardContainer.Dock = DockStyle.Fill;
                 }
-                wizardContainer.Dock = DockStyle.Fill;
             }
         }
 
@@ -204,6 +204,7 @@ namespace CyveTix
                 }
             } catch (Exception err) {
                 SysLog.Error (err, "nextStep.LoadValuesDone()");
+                return;
             } finally {
                 if (this.InvokeRequired)
                 {
