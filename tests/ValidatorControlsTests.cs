@@ -35,6 +35,7 @@ namespace Tests
         [InlineData(typeof(PortInputCondition), "", false)]
         [InlineData(typeof(PortValidateCondition), "65535", true)]
         [InlineData(typeof(PortValidateCondition), "65536", false)]
+        [InlineData(typeof(PortValidateCondition), "99999999999", false)]
         [InlineData(typeof(ProxyServerValidateCondition), "192.168.0.1", true)]
         [InlineData(typeof(ProxyServerValidateCondition), "proxy.company.com", true)]
         [InlineData(typeof(ProxyServerValidateCondition), "-proxy", false)]

@@ -56,11 +56,17 @@ namespace DorbeVex.UI.ValidatorControls
                     // field's name later.
                     res.Add(String.Format(Resources.MB_Condition_CompareBadInt32Condition, "{0}"));
                 }
+                catch (OverflowException) {
+                    res.Add(String.Format(Resources.MB_Condition_CompareBadInt32Condition, "{0}"));
+                }
 
                 try {
                     ParseInt32(val2);
                 }
                 catch (FormatException) {
+                    res.Add(String.Format(Resources.MB_Condition_CompareBadInt32Condition, name));
+                }
+                catch (OverflowException) {
                     res.Add(String.Format(Resources.MB_Condition_CompareBadInt32Condition, name));
                 }
                 if (res.Count > 0) return res;
@@ -93,8 +99,8 @@ namespace DorbeVex.UI.ValidatorControls
             if (value == string.Empty) 
                 return 0;
             
-            // int.Parse throws OverflowException for values beyond the Int32 range; only
-            // FormatException is caught by callers.
+            // int.Parse throws OverflowException for values beyond the Int32 range; callers
+            // catch it alongside FormatException.
             return int.Parse(value);
         }
 
@@ -123,6 +129,9 @@ namespace DorbeVex.UI.ValidatorControls
                     }
                     catch (FormatException) {
                         // Unparsable input simply fails the comparison; GetErrors explains why.
+                        return false;
+                    }
+                    catch (OverflowException) {
                         return false;
                     }
 
