@@ -88,8 +88,8 @@ namespace DorbeVex.UI.ValidatorControls
 			{
 				Text = correctText;
 				// Places the caret after the kept part of the insertion, shifted by the net length
-				// change.
-				SelectionStart = selectionStart + correctText.Length - _prevText.Length;
+				// change plus the replaced length.
+				SelectionStart = selectionStart + correctText.Length - _prevText.Length + selectionLength;
 				OnLossChar();
 			}
 			// The accepted text becomes the baseline for the next diff.
