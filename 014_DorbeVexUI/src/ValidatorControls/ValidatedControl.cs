@@ -102,13 +102,13 @@ namespace DorbeVex.UI.ValidatorControls
 
 		private void AddError(StringBuilder sb, BaseCondition condition)
 		{
-			// Conditions are checked against this control's Text here, while IsValid checks the
-			// inner control's Text.
-			if (condition == null || condition.IsValidAll(this.Text))
+			// Conditions are checked against the inner control's Text, the same text IsValid
+			// checks.
+			if (condition == null || condition.IsValidAll(_iFiltered.Control.Text))
 
 				return;
 
-			StringCollection errors = condition.GetErrors(this.Text);
+			StringCollection errors = condition.GetErrors(_iFiltered.Control.Text);
 			foreach (string err in errors)
 			{
 				sb.Append("\r\n");
@@ -321,9 +321,9 @@ namespace DorbeVex.UI.ValidatorControls
 
 		private void AddErrors(ICollection<string> list, BaseCondition condition)
 		{
-			if (condition == null || condition.IsValidAll(this.Text))
+			if (condition == null || condition.IsValidAll(_iFiltered.Control.Text))
 				return;
-			foreach (string err in condition.GetErrors(this.Text))
+			foreach (string err in condition.GetErrors(_iFiltered.Control.Text))
 				list.Add(err.Replace("{0}", this._validatingName));
 		}
 
