@@ -1,6 +1,6 @@
 // Stand-in for the LocalBackup helper COM class (LocalBackupLib.LocalBackupHelperClass, CLSID
-// 44C656E6), whose ComImport class in 002 Mono can't create: the same name, managed. A caller that
-// references 002 too takes 002 under an alias, so that this class is the one its name reaches.
+// 44C656E6), whose ComImport class in LocalBackupLib Mono can't create: the same name, managed. A caller that
+// references LocalBackupLib too takes it under an alias, so that this class is the one its name reaches.
 namespace LocalBackupLib
 {
     using System.IO;
