@@ -1,4 +1,4 @@
-// Stand-in for the Vista VSS helper COM server (CVSBackup, CLSID 57170608) behind 005's
+// Stand-in for the Vista VSS helper COM server (CVSBackup, CLSID 57170608) behind the
 // VSBackupVista interop, whose ComImport class Mono can't create: the same class name, managed,
 // over Stubs.VSS.SnapshotSet. Files are read through kernel32's CopyFileEx (stubs/Win32), which
 // opens them below Mono's sharing checks, as a shadow copy is read below the locks on the volume.
