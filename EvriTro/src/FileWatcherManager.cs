@@ -23,10 +23,10 @@ namespace EvriTro
         {
             Program.Log.Info("Initialize FileWatcherManager");
             Program.Log.Info("Loading [{0}] LiveProtect files from database...", Program.Login);
-            var protectListsService = ProtectListsService.GetLiveProtectFiles(Program.Login);
-            Program.Log.Info("Successfully. Result collection contains [{0}] files", protectListsService.Count);
+            var liveProtectFiles = ProtectListsService.GetLiveProtectFiles(Program.Login);
+            Program.Log.Info("Successfully. Result collection contains [{0}] files", liveProtectFiles.Count);
 
-            foreach (string fileName in protectListsService)
+            foreach (string fileName in liveProtectFiles)
             {
                 // Missing files are skipped only here. Refresh watches database entries without
                 // checking that they exist.

@@ -30,8 +30,8 @@ namespace EvriTro
 
 		private void ReciveMessage(ref Message msg)
 		{
-			string message = string.Format("Recive Message : Msg={0} ; WParam = {1} ; LParam = {2}", (object)msg.Msg, (object)msg.WParam, (object)msg.LParam);
-			SysLog.Trace(message, new object[0]);
+			string message = string.Format("Recive Message : Msg={0} ; WParam = {1} ; LParam = {2}", msg.Msg, msg.WParam, msg.LParam);
+			SysLog.Trace(message);
 			if (this.onMessage != null)
 			{
 				this.onMessage();

@@ -164,14 +164,13 @@ namespace CyveTix.Recovery
                     // the whole load.
                     try
                     {
-                        RecoveryInfo infoTemp = new RecoveryInfo
+                        infos.Add(new RecoveryInfo
                         {
                             FullPath = (string)dataRow["tSysName"] + "\\" + (string)dataRow["tClientFname"],
                             Size = ((int)dataRow["tSpace"]) * 1024L, // в Кб
                             DateUpload = (DateTime)dataRow["tDateClient"],
                             VlistPK = string.Format("{0}?{1}", dataRow["tVlistpk"], dataRow["tDeltapk"]),
-                        };
-                        infos.Add(infoTemp);
+                        });
                     }
                     catch (Exception ex)
                     {

@@ -99,31 +99,30 @@ namespace CyveTix.Recovery
         }
         public void UpdateDetails()
         {
-            string fileName;
+            string fileCount;
 
             if (this.recoverList == null)
             {
                 // "?" is shown until LoadValues supplies a list, for example when ParentChanged
                 // fires first.
-                fileName = "?";
+                fileCount = "?";
             }
             else
             {
-                fileName = this.recoverList.Count.ToString();
+                fileCount = this.recoverList.Count.ToString();
             }
 
-            long size = this.recoverSize;
             // The placeholders are replaced as plain text instead of with string.Format, because
             // RTF braces would break format parsing. The size is shown in KB.
-            string rtf0 = Resources.OnlineRecoveryStep3_Summary
-                .Replace("{0}", DorbeVex.Library.Core.FileInfoService.SizeOfFile(size, DorbeVex.Library.Core.FileInfoService.DescSize.Kb))
-                .Replace("{1}", fileName);
+            string rtf = Resources.OnlineRecoveryStep3_Summary
+                .Replace("{0}", DorbeVex.Library.Core.FileInfoService.SizeOfFile(this.recoverSize, DorbeVex.Library.Core.FileInfoService.DescSize.Kb))
+                .Replace("{1}", fileCount);
 
             // Assigns only on change. UpdateDetails runs from both setters and from ParentChanged,
             // so it is often called with the same text.
-            if (this.lblDetails.Rtf != rtf0)
+            if (this.lblDetails.Rtf != rtf)
             {
-                this.lblDetails.Rtf = rtf0;
+                this.lblDetails.Rtf = rtf;
             }
         }
 

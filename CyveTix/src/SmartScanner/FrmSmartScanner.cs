@@ -301,21 +301,21 @@ namespace CyveTix.SmartScanner
 
         private void FilterCheckedChanged(object sender, EventArgs e)
         {
-            CheckBox oc = sender as CheckBox;
-            if (oc == null)
+            CheckBox checkBox = sender as CheckBox;
+            if (checkBox == null)
                 return;
             // Only a Tag holding a SmartScannerAccumulator, which RunScan assigns, is acted on.
             // The designer's string Tags are ignored.
-            if (oc.Tag == null)
+            if (checkBox.Tag == null)
                 return;
-            SmartScannerAccumulator accumulator = oc.Tag as SmartScannerAccumulator;
+            SmartScannerAccumulator accumulator = checkBox.Tag as SmartScannerAccumulator;
             if (accumulator == null)
                 return;
 
             uControlFilesSize ctlAccumulator = GetControlFilesSize(accumulator);
             ctlAccumulator.Visible = false;
-            accumulator.Enabled = oc.Checked;
-            if (oc.Checked)
+            accumulator.Enabled = checkBox.Checked;
+            if (checkBox.Checked)
                 this.smartScanner.ScanStart(accumulator, RefreshFilesSize);
             else
                 this.smartScanner.ScanStop(accumulator);

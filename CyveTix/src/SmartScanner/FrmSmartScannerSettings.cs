@@ -104,7 +104,7 @@ namespace CyveTix.SmartScanner
             this.SetForeColor(new[] { typeof(Label), typeof(RadioButton) },
                 RebrandManager.TextColor_SmartScanner_Texts);
 
-            this.BackgroundImage = (Image)ImageResource.SmartScannerBackground;
+            this.BackgroundImage = ImageResource.SmartScannerBackground;
 
             this.pnlHeader.BackgroundImage = ImageResource.SmartScannerHeader;
             this.picBtnClose.NormalImage = ImageResource.SmartScannerPicBtnCloseNormal;
