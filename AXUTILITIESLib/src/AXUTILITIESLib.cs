@@ -18,9 +18,9 @@ namespace AXUTILITIESLib {
         /// This is called by the native side for each incoming message. With no delegate attached,
         /// the message is ignored.
         /// </summary>
-        public void OnGetIPCMessage(string a) {
+        public void OnGetIPCMessage(string bstrMessage) {
             if ((this.m_OnGetIPCMessageDelegate != null)) {
-                this.m_OnGetIPCMessageDelegate(a);
+                this.m_OnGetIPCMessageDelegate(bstrMessage);
                 return;
             }
         }

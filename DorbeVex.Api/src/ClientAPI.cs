@@ -136,8 +136,8 @@ namespace DorbeVex.Api
                         SysLog.Info("Account inactive");
                         break;
                     default:
-                        string msgV = string.Format("Account {0}", status.ToString().ToLower());
-                        SysLog.Info(msgV);
+                        string msg = string.Format("Account {0}", status.ToString().ToLower());
+                        SysLog.Info(msg);
                         break;
                 }
             }
@@ -359,24 +359,24 @@ namespace DorbeVex.Api
                 // The culture is set on the calling thread before the form is created, so the
                 // wizard's resources load in the configured language.
                 SetCulture();
-                WizardForm cmpw = OnlineWizardFactory.Instance.CreateOnlineBackupWizardForm();
-                cmpw.TitleText = titleText;
-                cmpw.StartPosition = FormStartPosition.CenterScreen;
+                WizardForm wizard = OnlineWizardFactory.Instance.CreateOnlineBackupWizardForm();
+                wizard.TitleText = titleText;
+                wizard.StartPosition = FormStartPosition.CenterScreen;
                 // This cast assumes the factory's backup wizard always hosts an
                 // OnlineBackupContainer. Any other container throws InvalidCastException, and the
                 // catch turns that into UnexpectedError.
-                OnlineBackupContainer bw = (OnlineBackupContainer)cmpw.WizardContainer;
+                OnlineBackupContainer bw = (OnlineBackupContainer)wizard.WizardContainer;
                 bw.Account = Account;
                 // Button state and the tree view are filled after the Account is assigned, because
                 // both depend on it.
                 bw.RefreshButtonsState();
                 bw.FillTreeView();
                 // This is a modal dialog, so the method blocks until the user closes the wizard.
-                cmpw.ShowDialog();
+                wizard.ShowDialog();
                 // The results the wizard's last page finishes with count as Success. NotFinished,
                 // an explicit cancel and the close button all count as UserCancelled. A
                 // FinishResult not listed here throws, and the catch turns it into UnexpectedError.
-                switch (cmpw.FinishResult)
+                switch (wizard.FinishResult)
                 {
                     case FinishResult.Success:
                     case FinishResult.CloseApplication:
@@ -407,21 +407,20 @@ namespace DorbeVex.Api
         {
             if (!Authentificated)
             {
-                string msg = string.Format("LaunchOnlineBackupWizard() = ResultCode.UserNotAuthenticated");
-                SysLog.Info(msg);
+                SysLog.Info("LaunchOnlineBackupWizard() = ResultCode.UserNotAuthenticated");
                 return ResultCode.UserNotAuthenticated;
             }
             try
             {
                 SetCulture();
-                WizardForm cmpw = OnlineWizardFactory.Instance.CreateOnlineBackupWizardForm();
-                cmpw.StartPosition = FormStartPosition.CenterScreen;
-                OnlineBackupContainer bw = (OnlineBackupContainer)cmpw.WizardContainer;
+                WizardForm wizard = OnlineWizardFactory.Instance.CreateOnlineBackupWizardForm();
+                wizard.StartPosition = FormStartPosition.CenterScreen;
+                OnlineBackupContainer bw = (OnlineBackupContainer)wizard.WizardContainer;
                 bw.Account = Account;
                 bw.RefreshButtonsState();
                 bw.FillTreeView();
-                cmpw.ShowDialog();
-                switch (cmpw.FinishResult)
+                wizard.ShowDialog();
+                switch (wizard.FinishResult)
                 {
                     case FinishResult.Success:
                     case FinishResult.CloseApplication:
@@ -459,12 +458,12 @@ namespace DorbeVex.Api
                 // The restore wizard reads the account through SOSLibrary.Global. Calling this
                 // method overwrites that global with this instance's account.
                 SOSLibrary.Global.Account = Account;
-                WizardForm cmpw = OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(SOSLibrary.Global.Account);
-                cmpw.TitleText = titleText;
-                cmpw.StartPosition = FormStartPosition.CenterScreen;
-                cmpw.ShowDialog();
-                cmpw.Dispose();
-                switch (cmpw.FinishResult)
+                WizardForm wizard = OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(SOSLibrary.Global.Account);
+                wizard.TitleText = titleText;
+                wizard.StartPosition = FormStartPosition.CenterScreen;
+                wizard.ShowDialog();
+                wizard.Dispose();
+                switch (wizard.FinishResult)
                 {
                     case FinishResult.Success:
                     case FinishResult.GoToHomePage:
@@ -494,19 +493,18 @@ namespace DorbeVex.Api
         {
             if (!Authentificated)
             {
-                string msg = string.Format("LaunchOnlineRestoreWizard() = ResultCode.UserNotAuthenticated");
-                SysLog.Info(msg);
+                SysLog.Info("LaunchOnlineRestoreWizard() = ResultCode.UserNotAuthenticated");
                 return ResultCode.UserNotAuthenticated;
             }
             try
             {
                 SetCulture();
                 SOSLibrary.Global.Account = Account;
-                WizardForm cmpw = OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(SOSLibrary.Global.Account);
-                cmpw.StartPosition = FormStartPosition.CenterScreen;
-                cmpw.ShowDialog();
-                cmpw.Dispose();
-                switch (cmpw.FinishResult)
+                WizardForm wizard = OnlineWizardFactory.Instance.CreateRecoveryBackupWizardForm(SOSLibrary.Global.Account);
+                wizard.StartPosition = FormStartPosition.CenterScreen;
+                wizard.ShowDialog();
+                wizard.Dispose();
+                switch (wizard.FinishResult)
                 {
                     case FinishResult.Success:
                     case FinishResult.GoToHomePage:
@@ -879,8 +877,7 @@ namespace DorbeVex.Api
         {
             if (!Authentificated)
             {
-                string msg = string.Format("BackupNowOnline() = ResultCode.UserNotAuthenticated");
-                SysLog.Info(msg);
+                SysLog.Info("BackupNowOnline() = ResultCode.UserNotAuthenticated");
                 return ResultCode.UserNotAuthenticated;
             }
             try
@@ -1087,8 +1084,7 @@ namespace DorbeVex.Api
         {
             if (!Authentificated)
             {
-                string msg = string.Format("RefreshRecoveryData() = ResultCode.UserNotAuthenticated");
-                SysLog.Info(msg);
+                SysLog.Info("RefreshRecoveryData() = ResultCode.UserNotAuthenticated");
                 return ResultCode.UserNotAuthenticated;
             }
             try
@@ -1268,8 +1264,8 @@ namespace DorbeVex.Api
                     // enum must keep this numbering in step.
                     int serverCodeInt = (int)serverCode;
                     if(serverCodeInt < 16)
-                        return (ResultCode)(1100 + serverCodeInt - 1);
-                    return (ResultCode)(1100 + serverCodeInt - 2);
+                        return (ResultCode)((int)ResultCode.CreateAccount_Failure + serverCodeInt - 1);
+                    return (ResultCode)((int)ResultCode.CreateAccount_Failure + serverCodeInt - 2);
             }
         }
         

@@ -30,8 +30,7 @@ namespace DorbeVex.Data
             OleDbParameter param2 = new OleDbParameter("localFolder", OleDbType.VarWChar);
             OleDbParameter param3 = new OleDbParameter("remoteFolder", OleDbType.VarWChar);
             OleDbParameter param4 = new OleDbParameter("remoteSystem", OleDbType.VarWChar);
-            OleDbParameter[] ps = new OleDbParameter[] {param1, param2, param3, param4 };
-            // One command and one parameter array are reused for every item, with only the values
+            // One command and its four parameters are reused for every item, with only the values
             // changing between inserts.
             foreach (LiveRecoveryConfig config in configCollection)
             {

@@ -56,9 +56,7 @@ namespace DorbeVex.Integration.UploadAgent
                 if (res == null)
                 {
                     SysLog.Error("Resource #" + id + " is absent.");
-                    string r = "#" + id;
-
-                    return r;
+                    return "#" + id;
                 }
                 SysLog.Info("Resource #" + id + " sent to SOS UA: " + res);
 

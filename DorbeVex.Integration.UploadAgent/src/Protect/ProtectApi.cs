@@ -176,9 +176,7 @@ namespace DorbeVex.Integration.UploadAgent.Protect
 
                 Common.SysLog.Trace ( traceMsg );
 
-                // The default is overwritten at once; only e.Result decides which event fires.
-                Library.ReturnCode returnCode = Library.ReturnCode.GeneralError;
-                returnCode = e.Result;
+                Library.ReturnCode returnCode = e.Result;
 
                 // Any code other than Success, including deadlock or user not found, goes to the
                 // error event.

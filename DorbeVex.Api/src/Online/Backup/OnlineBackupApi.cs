@@ -855,7 +855,7 @@ namespace DorbeVex.Api.Online.Backup
                     {
                         // The listing is made only to test read access and existence; the result
                         // is discarded.
-                        string[] folderFiles = Directory.GetFiles(folder);
+                        Directory.GetFiles(folder);
                     }
                     catch (UnauthorizedAccessException ex)
                     {

@@ -291,8 +291,8 @@ namespace DorbeVex.Api.Online.Recover
                         // When the filtered search is empty, an unfiltered search tells the two
                         // cases apart: no files at all means the computer is unknown, otherwise
                         // the filter simply matched nothing.
-                        string[] filteredFiles = GetFilesFromDB(systemName, new Filter());
-                        if (filteredFiles == null || filteredFiles.Length == 0)
+                        string[] unfilteredFiles = GetFilesFromDB(systemName, new Filter());
+                        if (unfilteredFiles == null || unfilteredFiles.Length == 0)
                         {
                             result = ResultCode.SystemDoesNotExist;
                         }
