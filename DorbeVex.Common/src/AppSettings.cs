@@ -659,9 +659,7 @@ namespace DorbeVex.Common{
             unitLimits[0] = (SizeUnit)Enum.Parse(typeof(SizeUnit), stringUnits[0]);
             unitLimits[1] = (SizeUnit)Enum.Parse(typeof(SizeUnit), stringUnits[1]);
 
-            FileSize[] Limits;
-            Limits = new FileSize[2] { new FileSize(sizeLimits[0], unitLimits[0]), new FileSize(sizeLimits[1], unitLimits[1]) };
-            return Limits;
+            return new FileSize[2] { new FileSize(sizeLimits[0], unitLimits[0]), new FileSize(sizeLimits[1], unitLimits[1]) };
         }
 
         public static string MaxSizeRecommendationLabel

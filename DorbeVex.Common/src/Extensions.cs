@@ -139,7 +139,7 @@ namespace DorbeVex.Common {
             List<System.Windows.Forms.Control> all = Services.getChildControls(sender.Controls);
             List<System.Windows.Forms.Control> result = all.FindAll(c => {
                 // Matches exact runtime types only; subclasses of a listed type are skipped.
-                foreach (System.Type Type in types) if (c.GetType() == Type) return true;
+                foreach (System.Type type in types) if (c.GetType() == type) return true;
                 return false;
             });
 

@@ -71,8 +71,7 @@ namespace DorbeVex.Common
                 if (tbl_key_Called[fileName] == null)
                 {
                     tbl_key_Called[fileName] = true;
-                    Image image = LoadImageFile(fileName);
-                    tbl_key_Image[fileName] = image;
+                    tbl_key_Image[fileName] = LoadImageFile(fileName);
                 }
                 // Every caller with the same file name gets the same shared instance. Disposing it
                 // breaks the image for all other users.
@@ -97,8 +96,7 @@ namespace DorbeVex.Common
             try
             {
                 str = AppSettings.GetSettings(keyName);
-                Image image = GetImageFromFile(str);
-                return image;
+                return GetImageFromFile(str);
             }
             catch (Exception exception)
             {
@@ -122,8 +120,7 @@ namespace DorbeVex.Common
                 if (tbl_key_Called[fileName] == null)
                 {
                     tbl_key_Called[fileName] = true;
-                    Icon icon = LoadIconFile(fileName);
-                    tbl_key_Image[fileName] = icon;
+                    tbl_key_Image[fileName] = LoadIconFile(fileName);
                 }
                 return (Icon) tbl_key_Image[fileName];
             }
@@ -140,8 +137,7 @@ namespace DorbeVex.Common
             try
             {
                 str = AppSettings.GetSettings(keyName);
-                Icon icon = GetIconFromFile(str);
-                return icon;
+                return GetIconFromFile(str);
             }
             catch (Exception exception)
             {
@@ -165,8 +161,7 @@ namespace DorbeVex.Common
                 if (tbl_key_Called[fileName] == null)
                 {
                     tbl_key_Called[fileName] = true;
-                    Bitmap input = LoadBitmapFile(fileName);
-                    tbl_key_Image[fileName] = input;
+                    tbl_key_Image[fileName] = LoadBitmapFile(fileName);
                 }
                 return (Bitmap)tbl_key_Image[fileName];
             }
@@ -183,8 +178,7 @@ namespace DorbeVex.Common
             try
             {
                 str = AppSettings.GetSettings(keyName);
-                Bitmap bitmap = GetBitmapFromFile(str);
-                return bitmap;
+                return GetBitmapFromFile(str);
             }
             catch (Exception exception)
             {

@@ -71,9 +71,9 @@ namespace DorbeVex.Common
 			/// These fixed sizes must match the native structure, 260 and 80 characters, or the
 			/// marshalled layout shifts.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=260)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_PATH)]
 			public string szDisplayName;
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=80)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_TYPE)]
 			public string szTypeName;
 			/// <summary>
 			/// A struct cannot declare a parameterless constructor, so the bool argument only
@@ -184,8 +184,8 @@ namespace DorbeVex.Common
 				// The small list is filled first, and the stored index is taken from it. Both
 				// lists must stay the same length so that the same index also addresses the large
 				// image.
-				smallImageList.Images.Add ((Image)ImageService.Compress2 (img));
-				largeImageList.Images.Add ((Image) img);
+				smallImageList.Images.Add (ImageService.Compress2 (img));
+				largeImageList.Images.Add (img);
 				// Hashtable.Add throws on a duplicate path. That exception is logged, but by then
 				// both lists already hold the extra image, so the lists drift out of step with the
 				// table.

@@ -107,8 +107,7 @@ namespace DorbeVex.Common
 			    // A missing or empty user gives a proxy without credentials.
 			    if(!string.IsNullOrEmpty(_instance.User))
 				{
-				    System.Net.NetworkCredential creditionals = new System.Net.NetworkCredential (_user, _password);
-				    prox.Credentials = creditionals;
+				    prox.Credentials = new System.Net.NetworkCredential (_user, _password);
 				}
 			}
 			else prox = null;

@@ -273,7 +273,7 @@ namespace VSBackup
 			}
 		}
 
-		private void OnSnapshotCreateProgress(string volume, int x)
+		private void OnSnapshotCreateProgress(string volume, int percentDone)
 		{
 			// Snapshot creation reports no byte counts, so progress is sent as 0 transferred of
 			// -1. A total of -1 means the size is not known yet.

@@ -91,7 +91,7 @@ namespace VSBackup
 
                         uint driveType = (uint)oDriveType;
 
-                        if (driveType == (uint)0)
+                        if (driveType == 0)
                         {
                             // unknown
                             DorbeVex.Common.SysLog.Error(null, "Unknown drive type. Can't detect whether drive is local or not: " + volume);
@@ -99,7 +99,7 @@ namespace VSBackup
                         }
 
                         // Only DriveType 3 counts as local.
-                        return driveType == (uint)3;
+                        return driveType == 3;
                     }
                 }
 

@@ -38,8 +38,7 @@ namespace VSBackup
         {
             get
             {
-                OSVersion version = GetWindowsVersion;
-                return version == OSVersion.WindowsVista;
+                return GetWindowsVersion == OSVersion.WindowsVista;
             }
         }
     }

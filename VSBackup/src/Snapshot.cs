@@ -12,95 +12,95 @@ namespace VSBackup
 
         // VSS_E_BAD_STATE
         // The function was called out of order. For more information, see Ordering of VSS API Function Calls.
-        private const uint VSS_E_BAD_STATE = (uint)0x80042301;
+        private const uint VSS_E_BAD_STATE = 0x80042301;
         // VSS_E_PROVIDER_ALREADY_REGISTERED
         // The provider was already registered (if the provider can be registered only once).
-        private const uint VSS_E_PROVIDER_ALREADY_REGISTERED = (uint)0x80042303;
+        private const uint VSS_E_PROVIDER_ALREADY_REGISTERED = 0x80042303;
         // VSS_E_PROVIDER_NOT_REGISTERED
         // The provider is not registered.
-        private const uint VSS_E_PROVIDER_NOT_REGISTERED = (uint)0x80042304;
+        private const uint VSS_E_PROVIDER_NOT_REGISTERED = 0x80042304;
         // VSS_E_PROVIDER_VETO
         // The provider could not perform the requested operation. This is returned if a failure occurs that cannot be described by any other COM error code. An IVssSnapshotMgmt::Query method was unable to execute because there was no system volume.
-        private const uint VSS_E_PROVIDER_VETO = (uint)0x80042306;
+        private const uint VSS_E_PROVIDER_VETO = 0x80042306;
         // VSS_E_PROVIDER_IN_USE
         // The provider could not be unregistered because it is still in use.
-        private const uint VSS_E_PROVIDER_IN_USE = (uint)0x80042307;
+        private const uint VSS_E_PROVIDER_IN_USE = 0x80042307;
         // VSS_E_OBJECT_NOT_FOUND
         // One or more objects of the requested type were not found.
-        private const uint VSS_E_OBJECT_NOT_FOUND = (uint)0x80042308;
+        private const uint VSS_E_OBJECT_NOT_FOUND = 0x80042308;
         
         // VSS_S_ASYNC_PENDING
         // The asynchronous operation is still in operation.
-        private const uint VSS_S_ASYNC_PENDING = (uint)0x00042309;
+        private const uint VSS_S_ASYNC_PENDING = 0x00042309;
         // VSS_S_ASYNC_FINISHED
         // The asynchronous operation finished successfully without any warnings.
-        private const uint VSS_S_ASYNC_FINISHED = (uint)0x0004230A;
+        private const uint VSS_S_ASYNC_FINISHED = 0x0004230A;
         // VSS_S_ASYNC_CANCELLED
         // The asynchronous operation was canceled by a call to the IVssAsync::Cancel method.
-        private const uint VSS_S_ASYNC_CANCELLED = (uint)0x0004230B;
+        private const uint VSS_S_ASYNC_CANCELLED = 0x0004230B;
         
         // VSS_E_VOLUME_NOT_SUPPORTED
         // The given volume is not supported by any VSS service in the system.
-        private const uint VSS_E_VOLUME_NOT_SUPPORTED = (uint)0x8004230C;
+        private const uint VSS_E_VOLUME_NOT_SUPPORTED = 0x8004230C;
         // VSS_E_VOLUME_NOT_SUPPORTED_BY_PROVIDER
         // The given volume is only supported by VSS providers other than the provider that was called.
-        private const uint VSS_E_VOLUME_NOT_SUPPORTED_BY_PROVIDER = (uint)0x8004230E;
+        private const uint VSS_E_VOLUME_NOT_SUPPORTED_BY_PROVIDER = 0x8004230E;
         // VSS_E_OBJECT_ALREADY_EXISTS
         // The given object already exists.
-        private const uint VSS_E_OBJECT_ALREADY_EXISTS = (uint)0x8004230D;
+        private const uint VSS_E_OBJECT_ALREADY_EXISTS = 0x8004230D;
 
         // VSS_E_UNEXPECTED_PROVIDER_ERROR
         // An unexpected provider error occurred.
-        private const uint VSS_E_UNEXPECTED_PROVIDER_ERROR = (uint)0x8004230F;
+        private const uint VSS_E_UNEXPECTED_PROVIDER_ERROR = 0x8004230F;
         // VSS_E_CORRUPT_XML_DOCUMENT
         // The XML document is not correctly loaded.
-        private const uint VSS_E_CORRUPT_XML_DOCUMENT = (uint)0x80042310;
+        private const uint VSS_E_CORRUPT_XML_DOCUMENT = 0x80042310;
         // VSS_E_INVALID_XML_DOCUMENT
         // The XML document is not valid.
-        private const uint VSS_E_INVALID_XML_DOCUMENT = (uint)0x80042311;
+        private const uint VSS_E_INVALID_XML_DOCUMENT = 0x80042311;
         // VSS_E_MAXIMUM_NUMBER_OF_VOLUMES_REACHED
         // The specified provider has reached the specified limit for concurrent shadow copies.
-        private const uint VSS_E_MAXIMUM_NUMBER_OF_VOLUMES_REACHED = (uint)0x80042312;
+        private const uint VSS_E_MAXIMUM_NUMBER_OF_VOLUMES_REACHED = 0x80042312;
         // VSS_E_FLUSH_WRITES_TIMEOUT
         // Flushing write requests from applications has timed out.
-        private const uint VSS_E_FLUSH_WRITES_TIMEOUT = (uint)0x80042313;
+        private const uint VSS_E_FLUSH_WRITES_TIMEOUT = 0x80042313;
         // VSS_E_HOLD_WRITES_TIMEOUT
         // Holding writes has timed out.
-        private const uint VSS_E_HOLD_WRITES_TIMEOUT = (uint)0x80042314;
+        private const uint VSS_E_HOLD_WRITES_TIMEOUT = 0x80042314;
         // VSS_E_UNEXPECTED_WRITER_ERROR
         // An unexpected writer error occurred.
-        private const uint VSS_E_UNEXPECTED_WRITER_ERROR = (uint)0x80042315;
+        private const uint VSS_E_UNEXPECTED_WRITER_ERROR = 0x80042315;
         // VSS_E_SNAPSHOT_SET_IN_PROGRESS
         // A shadow copy of this volume is already in progress.
-        private const uint VSS_E_SNAPSHOT_SET_IN_PROGRESS = (uint)0x80042316;
+        private const uint VSS_E_SNAPSHOT_SET_IN_PROGRESS = 0x80042316;
         // VSS_E_MAXIMUM_NUMBER_OF_SNAPSHOTS_REACHED
         // The specified provider has reached the limit of concurrent snapshots, or this volume has reached the limit of concurrent snapshots.
-        private const uint VSS_E_MAXIMUM_NUMBER_OF_SNAPSHOTS_REACHED = (uint)0x80042317;
+        private const uint VSS_E_MAXIMUM_NUMBER_OF_SNAPSHOTS_REACHED = 0x80042317;
         // VSS_E_WRITER_INFRASTRUCTURE
-        private const uint VSS_E_WRITER_INFRASTRUCTURE = (uint)0x80042318;
+        private const uint VSS_E_WRITER_INFRASTRUCTURE = 0x80042318;
         // VSS_E_WRITER_NOT_RESPONDING
-        private const uint VSS_E_WRITER_NOT_RESPONDING = (uint)0x80042319;
+        private const uint VSS_E_WRITER_NOT_RESPONDING = 0x80042319;
         // VSS_E_WRITER_ALREADY_SUBSCRIBED
-        private const uint VSS_E_WRITER_ALREADY_SUBSCRIBED = (uint)0x8004231A;
+        private const uint VSS_E_WRITER_ALREADY_SUBSCRIBED = 0x8004231A;
         // VSS_E_UNSUPPORTED_CONTEXT
         // The specified provider does not support the context. This includes trying to create a persistent shadow copy when only nonpersistent shadow copies are supported, or trying to create multivolume shadow copies when they are not supported.
-        private const uint VSS_E_UNSUPPORTED_CONTEXT = (uint)0x8004231B;
+        private const uint VSS_E_UNSUPPORTED_CONTEXT = 0x8004231B;
 
         // VSS_E_VOLUME_IN_USE
         // A shadow copy of this shadow copy cannot be created. 
-        private const uint VSS_E_VOLUME_IN_USE = (uint)0x8004231D;
+        private const uint VSS_E_VOLUME_IN_USE = 0x8004231D;
         // VSS_E_MAXIMUM_DIFFAREA_ASSOCIATIONS_REACHED
         // The specified provider has reached its limit of disk areas associated with shadow copies.
-        private const uint VSS_E_MAXIMUM_DIFFAREA_ASSOCIATIONS_REACHED = (uint)0x8004231E;
+        private const uint VSS_E_MAXIMUM_DIFFAREA_ASSOCIATIONS_REACHED = 0x8004231E;
         // VSS_E_INSUFFICIENT_STORAGE
         // The shadow copy provider had insufficient storage space to complete the operation.
-        private const uint VSS_E_INSUFFICIENT_STORAGE = (uint)0x8004231F;
+        private const uint VSS_E_INSUFFICIENT_STORAGE = 0x8004231F;
 
         // VSS_E_NO_SNAPSHOTS_IMPORTED 
-        private const uint VSS_E_NO_SNAPSHOTS_IMPORTED = (uint)0x80042320;
+        private const uint VSS_E_NO_SNAPSHOTS_IMPORTED = 0x80042320;
 
         // VSS_S_SOME_SNAPSHOTS_NOT_IMPORTED
-        private const uint VSS_S_SOME_SNAPSHOTS_NOT_IMPORTED = (uint)0x00042320;
+        private const uint VSS_S_SOME_SNAPSHOTS_NOT_IMPORTED = 0x00042320;
 
 
         private IVSS _vss = null;

@@ -326,7 +326,7 @@ namespace VSBackup
 
                 if ( volume.Length == 2 )
                 {
-                    volume = volume = volume + @"\";
+                    volume = volume + @"\";
                 }
 
                 if ( volume[2] != '\\' )
