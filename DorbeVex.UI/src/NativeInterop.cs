@@ -21,7 +21,7 @@ namespace DorbeVex.UI
         public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
-        public static extern IntPtr SendMessage2(IntPtr hWnd, int msg, IntPtr wParam, ref HDITEM lParam);
+        public static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref HDITEM lParam);
 
         [StructLayout(LayoutKind.Sequential)]
         public struct HDITEM

@@ -609,13 +609,13 @@ namespace LocalBackup
 			
 			string scriptName = AxLocalBackup.BackupRunner;
 			
-			DorbeVex.Integration.Scheduler.Task task2 = null;
+			DorbeVex.Integration.Scheduler.Task scheduledTask = null;
 			
-			// A schedule is created only when it is not disabled. task2 stays null when the
+			// A schedule is created only when it is not disabled. scheduledTask stays null when the
 			// schedule is disabled or the save fails.
 			if (ucBackupTime.DisableSchedule == false)
 			{
-				task2 =	SOSLibrary.TaskSheduler.TaskService.SaveTaskLocalBackup(
+				scheduledTask =	SOSLibrary.TaskSheduler.TaskService.SaveTaskLocalBackup(
 					ucBackupTime.GetTaskTime(),
 					ucBackupTime.ScheduleName,
 					scriptName,
@@ -623,7 +623,7 @@ namespace LocalBackup
 					_pwcsFileName);
 
 
-				if (task2 == null)
+				if (scheduledTask == null)
 				{
 					DorbeVex.UI.SOSMessageBox.Show(this, DorbeVex.Common.Resources.MB_UnableCreateSchedule,
 						DorbeVex.Common.Resources.MB_Error, MessageBoxButtons.OK,
@@ -635,9 +635,9 @@ namespace LocalBackup
 			{
 				// Prefers running the saved scheduled task. Without one, the runner is started
 				// directly with the same parameters a task would get.
-				if (task2 != null)
+				if (scheduledTask != null)
 				{
-					task2.Run();
+					scheduledTask.Run();
 				}
 				else
 				{

@@ -130,11 +130,11 @@ namespace LocalBackup
 				return;
 			// MultiSelect is off, so SelectedItems[0] is the only selection.
 			var task = (Task)ltvBackupSets.SelectedItems[0].Tag;
-			string local, system;
-			LocalBackupContainer.ParseSchedulerArguments(task.Parameters, out local, out system);
+			string mode, fileName;
+			LocalBackupContainer.ParseSchedulerArguments(task.Parameters, out mode, out fileName);
 			// The busy check runs before the confirmation, so the user is never asked to confirm a
 			// run that would be blocked.
-			if (LocalBackupService.IsFileBusy(system))
+			if (LocalBackupService.IsFileBusy(fileName))
 			{
 				SOSMessageBox.Show(this, Resources.MB_LocalBackupContainer_FileBusy,
 					Resources.MB_LocalBackupContainer_LocalBackup, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -212,8 +212,8 @@ namespace LocalBackup
 		{
 			if (this.ltvBackupSets.Items.Count == 0 || this.ltvBackupSets.SelectedItems.Count == 0)
 				return;
-			var schedulerT = (Task)this.ltvBackupSets.SelectedItems[0].Tag;
-			this.OnPressButton(TypeButton.EditSchedule, schedulerT);
+			var scheduler = (Task)this.ltvBackupSets.SelectedItems[0].Tag;
+			this.OnPressButton(TypeButton.EditSchedule, scheduler);
 		}
 		private void mnuEditFileSet_Click(object sender, System.EventArgs e)
 		{

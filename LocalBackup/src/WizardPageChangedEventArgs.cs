@@ -71,7 +71,7 @@ namespace LocalBackup
 
                 // Zero cannot equal any named value above, since duplicate case labels would not
                 // compile. It is reported as NothingPage.
-                case 0:
+                case _WizardPageEnum.NothingPage:
                     this._newPageId = WizardPages.NothingPage;
                     break;
                 // Unknown values become Undefined rather than throwing, so handlers must expect

@@ -13,7 +13,7 @@ namespace DorbeVex.UI.Controls
 	/// </summary>
 	public class ListView : System.Windows.Forms.ListView
 	{
-		private const TextFormatFlags MTff = TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis;
+		private const TextFormatFlags CellTextFormat = TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis;
 		private const int LVM_GETHEADER = 0x101F;
 		private const int LVM_GETCOLUMNORDERARRAY = 0x103B;
 		private const int HDM_SETITEM = 0x120C;
@@ -96,9 +96,8 @@ namespace DorbeVex.UI.Controls
 				m.Msg = 792;
 				m.WParam = e.Graphics.GetHdc();
 				m.LParam = (IntPtr)4;
-				Message m2 = m;
-				DefWndProc(ref m2);
-				e.Graphics.ReleaseHdc(m2.WParam);
+				DefWndProc(ref m);
+				e.Graphics.ReleaseHdc(m.WParam);
 			}
 			base.OnPaint(e);
 		}
@@ -112,10 +111,10 @@ namespace DorbeVex.UI.Controls
 			SortOrder sortOrder = GetSortOrder(e.Column);
 			// An unseen column reads as Ascending, so clicks go Descending, Ascending, Descending
 			// and so on.
-			SortOrder sortOrder2 = ((sortOrder == SortOrder.None || sortOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending);
-			ShowHeaderIcon(e.Column, sortOrder2);
-			SetSortOrder(e.Column, sortOrder2);
-			InvokeSortDirectionChange(new SortDirectionChangeEventArgs(e.Column, sortOrder2));
+			SortOrder newSortOrder = ((sortOrder == SortOrder.None || sortOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending);
+			ShowHeaderIcon(e.Column, newSortOrder);
+			SetSortOrder(e.Column, newSortOrder);
+			InvokeSortDirectionChange(new SortDirectionChangeEventArgs(e.Column, newSortOrder));
 		}
 		private SortOrder GetSortOrder(int column)
 		{
@@ -146,7 +145,7 @@ namespace DorbeVex.UI.Controls
 			{
 				return;
 			}
-			IntPtr intPtr = NativeInterop.SendMessage(Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
+			IntPtr headerHandle = NativeInterop.SendMessage(Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
 			System.Windows.Forms.ColumnHeader columnHeader = Columns[columnIndex];
 			NativeInterop.HDITEM lParam = default(NativeInterop.HDITEM);
 			lParam.mask = 4;
@@ -173,7 +172,7 @@ namespace DorbeVex.UI.Controls
 				lParam.fmt |= 512;
 				break;
 			}
-			NativeInterop.SendMessage2(intPtr, HDM_SETITEM, new IntPtr(columnIndex), ref lParam);
+			NativeInterop.SendMessage(headerHandle, HDM_SETITEM, new IntPtr(columnIndex), ref lParam);
 		}
 		private void InvokeSortDirectionChange(SortDirectionChangeEventArgs e)
 		{
@@ -187,8 +186,8 @@ namespace DorbeVex.UI.Controls
 		{
 			// Indent is 16 pixels per level. With IndentCount 2 and Bounds.X 0, the icon goes at x
 			// 32 and the text starts at x 48.
-			int num = (e.Item.IndentCount * 16);
-			int num2 = e.Bounds.X + num + 16;
+			int indent = (e.Item.IndentCount * 16);
+			int textLeft = e.Bounds.X + indent + 16;
 			SolidBrush solidBrush = new SolidBrush(BackColor);
 			Rectangle bounds = e.Bounds;
 			// Shrinks the fill by one pixel at the top and right, leaving that edge of the cell
@@ -201,15 +200,15 @@ namespace DorbeVex.UI.Controls
 				e.Graphics.FillRectangle(solidBrush, bounds);
 				rect.Height = 16;
 				rect.Width = 16;
-				rect.X = e.Bounds.X + num;
+				rect.X = e.Bounds.X + indent;
 				rect.Y = e.Bounds.Y;
 				if (e.Item.ImageIndex > -1)
 				{
 					e.Graphics.DrawImage(SmallImageList.Images[e.Item.ImageIndex], rect);
 				}
 				rect.Height = e.Bounds.Height;
-				rect.Width = e.Bounds.Width - num2;
-				rect.X = num2;
+				rect.Width = e.Bounds.Width - textLeft;
+				rect.X = textLeft;
 				rect.Y = e.Bounds.Y;
 				if (e.Item.Selected)
 				{
@@ -239,12 +238,12 @@ namespace DorbeVex.UI.Controls
 			// skipped for empty cells.
 			if (columnHeader != null && columnHeader.DrawTriangle && !string.IsNullOrEmpty(e.Item.SubItems[e.ColumnIndex].Text))
 			{
-				Rectangle bounds2 = e.Bounds;
+				Rectangle markerBounds = e.Bounds;
 				// Places the marker in the rightmost 15 pixels of the cell.
-				bounds2.X += e.Bounds.Width - 15;
-				bounds2.Width = 15;
-				bounds2.Height = 16;
-				ControlPaint.DrawComboButton(e.Graphics, bounds2, ButtonState.Flat);
+				markerBounds.X += e.Bounds.Width - 15;
+				markerBounds.Width = 15;
+				markerBounds.Height = 16;
+				ControlPaint.DrawComboButton(e.Graphics, markerBounds, ButtonState.Flat);
 			}
 		}
 		
@@ -289,32 +288,32 @@ namespace DorbeVex.UI.Controls
 		}
 		private int[] GetColumnOrder()
 		{
-			IntPtr intPtr = IntPtr.Zero;
-			int[] array = new int[0];
+			IntPtr buffer = IntPtr.Zero;
+			int[] order = new int[0];
 			// The buffer holds one int per column; finally frees it even on the early return.
 			try
 			{
-				intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)) * Columns.Count);
+				buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(int)) * Columns.Count);
 				// The message fails where the list has no native header (under Mono); the columns'
 				// DisplayIndex holds the same order.
-				if (NativeInterop.SendMessage(Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(Columns.Count), intPtr).ToInt32() == 0)
+				if (NativeInterop.SendMessage(Handle, LVM_GETCOLUMNORDERARRAY, new IntPtr(Columns.Count), buffer).ToInt32() == 0)
 				{
-					array = new int[Columns.Count];
+					order = new int[Columns.Count];
 					foreach (System.Windows.Forms.ColumnHeader column in Columns)
-						array[column.DisplayIndex] = column.Index;
-					return array;
+						order[column.DisplayIndex] = column.Index;
+					return order;
 				}
-				array = new int[Columns.Count];
-				Marshal.Copy(intPtr, array, 0, Columns.Count);
+				order = new int[Columns.Count];
+				Marshal.Copy(buffer, order, 0, Columns.Count);
 			}
 			finally
 			{
-				if (intPtr != IntPtr.Zero)
+				if (buffer != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr);
+					Marshal.FreeHGlobal(buffer);
 				}
 			}
-			return array;
+			return order;
 		}
 		private void OnSubItemClicked(SubItemEventArgs e)
 		{
@@ -348,18 +347,18 @@ namespace DorbeVex.UI.Controls
 			}
 			Rectangle bounds = lixtViewItem.GetBounds(ItemBoundsPortion.Entire);
 			int left = bounds.Left;
-			int num;
+			int position;
 			// Sums the widths of the columns displayed before the target to find its left edge.
-			for (num = 0; num < columnOrder.Length; num++)
+			for (position = 0; position < columnOrder.Length; position++)
 			{
-				System.Windows.Forms.ColumnHeader columnHeader = Columns[columnOrder[num]];
+				System.Windows.Forms.ColumnHeader columnHeader = Columns[columnOrder[position]];
 				if (columnHeader.Index == subItemIndex)
 				{
 					break;
 				}
 				left += columnHeader.Width;
 			}
-			return new Rectangle(left, bounds.Top, Columns[columnOrder[num]].Width, bounds.Height);
+			return new Rectangle(left, bounds.Top, Columns[columnOrder[position]].Width, bounds.Height);
 		}
 		protected override void WndProc(ref Message m)
 		{
@@ -372,7 +371,7 @@ namespace DorbeVex.UI.Controls
 			else if (msg == (int)NativeInterop.WindowMessages.NOTIFY || msg == OCM_NOTIFY)
 			{
 				NativeInterop.NMHDR nMHDR = (NativeInterop.NMHDR)m.GetLParam(typeof(NativeInterop.NMHDR));
-				int code = (int)nMHDR.code;
+				int code = nMHDR.code;
 				if (code == HDN_TRACKW || code == HDN_BEGINDRAG || code == (int)NativeInterop.ListViewNotifications.FIRST)
 				{
 					// Only the direct notification cancels; the reflected copy is passed on
@@ -404,10 +403,10 @@ namespace DorbeVex.UI.Controls
 			// Converts from list coordinates to coordinates in editControl.Parent through the
 			// screen offsets of both parents.
 			subItemBounds.Offset(Left, Top);
-			Point point = new Point(0, 0);
-			Point point2 = Parent.PointToScreen(point);
-			Point point3 = editControl.Parent.PointToScreen(point);
-			subItemBounds.Offset(point2.X - point3.X, point2.Y - point3.Y);
+			Point origin = new Point(0, 0);
+			Point parentOrigin = Parent.PointToScreen(origin);
+			Point editParentOrigin = editControl.Parent.PointToScreen(origin);
+			subItemBounds.Offset(parentOrigin.X - editParentOrigin.X, parentOrigin.Y - editParentOrigin.Y);
 			subItemBounds = new Rectangle(subItemBounds.X + 2, subItemBounds.Y - 1, subItemBounds.Width + 2, subItemBounds.Height);
 			editControl.Bounds = subItemBounds;
 			editControl.Visible = true;

@@ -29,28 +29,28 @@ namespace DorbeVex.UI.ValidatorControls
             if (_allowedSymbols == AllowedSymbols.Any) 
                 return true;
 
-            bool res1 = char.IsLetter(ch);
-            if (res1 && ((_allowedSymbols & AllowedSymbols.Letters) == AllowedSymbols.Letters)) return true;
+            bool isLetter = char.IsLetter(ch);
+            if (isLetter && ((_allowedSymbols & AllowedSymbols.Letters) == AllowedSymbols.Letters)) return true;
 
             // Only ASCII a-z and A-Z count here, so EnLetters rejects accented and other-script
             // letters that Letters would accept.
-            bool res2 = char.IsLetter(ch) && IsEnLetter(ch);
-            if (res2 && ((_allowedSymbols & AllowedSymbols.EnLetters) == AllowedSymbols.EnLetters)) return true;
+            bool isEnLetter = char.IsLetter(ch) && IsEnLetter(ch);
+            if (isEnLetter && ((_allowedSymbols & AllowedSymbols.EnLetters) == AllowedSymbols.EnLetters)) return true;
 
             // чтобы не ловить папские буквы, оставив эти доступными только одному алфавиту
-            bool res3 = char.IsLetter(ch) && !IsEnLetter(ch);
-            if (res3 && ((_allowedSymbols & AllowedSymbols.NoEnLetters) == AllowedSymbols.NoEnLetters)) return true;
+            bool isOtherLetter = char.IsLetter(ch) && !IsEnLetter(ch);
+            if (isOtherLetter && ((_allowedSymbols & AllowedSymbols.NoEnLetters) == AllowedSymbols.NoEnLetters)) return true;
 
-            bool res5 = char.IsDigit(ch);
-            if (res5 && ((_allowedSymbols & AllowedSymbols.Digits) == AllowedSymbols.Digits)) return true;
+            bool isDigit = char.IsDigit(ch);
+            if (isDigit && ((_allowedSymbols & AllowedSymbols.Digits) == AllowedSymbols.Digits)) return true;
 
             // A custom character passes only when the Custom flag is set.
-            bool res4 = _customChars.IndexOfAny(new[] { ch }) != -1;
-            if (res4 &&  ((_allowedSymbols & AllowedSymbols.Custom) == AllowedSymbols.Custom)) return true;
+            bool isCustom = _customChars.IndexOfAny(new[] { ch }) != -1;
+            if (isCustom &&  ((_allowedSymbols & AllowedSymbols.Custom) == AllowedSymbols.Custom)) return true;
 
             // Other matches custom characters that are neither letters nor digits.
-            bool res6 = !res1 && !res5 && res4;
-            if (res6 && ((_allowedSymbols & AllowedSymbols.Other) == AllowedSymbols.Other)) return true;
+            bool isOtherSymbol = !isLetter && !isDigit && isCustom;
+            if (isOtherSymbol && ((_allowedSymbols & AllowedSymbols.Other) == AllowedSymbols.Other)) return true;
 
             return false;
         }

@@ -116,11 +116,11 @@ namespace DorbeVex.UI.ValidatorControls
 					base.Text = value;
 					return;
 				}
-				string badString = string.Empty;
+				string validText = string.Empty;
 				foreach (char c in value)
-					if (_condition.IsValidString(badString + c))
-						badString += c;
-				base.Text = badString;
+					if (_condition.IsValidString(validText + c))
+						validText += c;
+				base.Text = validText;
 			}
 		}
 	}

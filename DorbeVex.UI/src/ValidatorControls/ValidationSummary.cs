@@ -78,7 +78,7 @@ namespace DorbeVex.UI.ValidatorControls
 					continue;
                 }
 
-				Control c = control as Control;
+				Control c = control;
 				if (c != null)
 				{
 					Control invControl = null;
@@ -118,7 +118,7 @@ namespace DorbeVex.UI.ValidatorControls
 			// Any text means at least one error was found, so firstInvalidControl is set here.
 			if (errors.Length != 0)
 			{
-                SOSMessageBox.Show((ContainerControl)_containerControl.ParentForm, errors, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                SOSMessageBox.Show(_containerControl.ParentForm, errors, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
 				firstInvalidControl.Focus();
 				return false;
@@ -138,7 +138,7 @@ namespace DorbeVex.UI.ValidatorControls
 					continue;
                 }
 
-				Control c = control as Control;
+				Control c = control;
 				if (c != null)
 				{
 					HideErrors(c);

@@ -35,7 +35,7 @@ namespace CyveTix
 			advancedButton.HoverColorB = System.Drawing.Color.LightSkyBlue;
 			advancedButton.NormalBorderColor = System.Drawing.Color.DarkGray;
 			advancedButton.NormalColorA = System.Drawing.Color.White;
-			advancedButton.NormalColorB = System.Drawing.Color.FromArgb(((System.Byte)(189)), ((System.Byte)(230)), ((System.Byte)(248)));
+			advancedButton.NormalColorB = System.Drawing.Color.FromArgb(189, 230, 248);
 			return advancedButton;
 		}
 
