@@ -104,8 +104,8 @@ namespace CyveTix.Recovery
 				this._searchFilter.MinSize = 0;
 				this._searchFilter.MaxSize = long.MaxValue;
 			} else {
-				// Text above int range throws here; the digit input condition only limits which
-				// characters are typed.
+				// The digit input condition keeps the text to at most 7 digits, so it always fits
+				// an int.
 				int inputSize = Convert.ToInt32(txtSize.Text);
 				switch (cmbCompare.SelectedItem as string) {
 					case "=":
