@@ -314,7 +314,6 @@ namespace CyveTix.SmartScanner
 
             uControlFilesSize ctlAccumulator = GetControlFilesSize(accumulator);
             ctlAccumulator.Visible = false;
-            accumulator.Enabled = checkBox.Checked;
             if (checkBox.Checked)
                 this.smartScanner.ScanStart(accumulator, RefreshFilesSize);
             else
