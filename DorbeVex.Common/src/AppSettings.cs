@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Drawing;
-using System.Security.AccessControl;
 using System.Text.RegularExpressions;
 using DorbeVex.Common.Logging;
 using System.Security.Principal;
@@ -135,21 +134,12 @@ namespace DorbeVex.Common{
                 if (string.IsNullOrEmpty(tempPath))
                     tempPath = Path.Combine(Services.GetCommonPath(tempPath), AppSettings.ApplicationName + " Temp");
 
-                // Access rules are changed only when this getter creates the folder. A folder that
-                // already exists keeps its current ACL.
+                // The folder is made with the rights it inherits, without a rule for every user:
+                // the user's temp folder stays the user's own, and the common folder's rule
+                // already reaches its Temp folder.
                 if (!Directory.Exists(tempPath))
                 {
                     Directory.CreateDirectory(tempPath);
-                    DirectoryInfo directoryInfo = new DirectoryInfo(tempPath);
-                    DirectorySecurity directorySecurity = directoryInfo.GetAccessControl();
-
-                    // Grant the Everyone account full control.
-
-                    // Add the FileSystemAccessRule to the security settings. 
-                    directorySecurity.AddAccessRule(new FileSystemAccessRule("Everyone",
-                        FileSystemRights.FullControl, InheritanceFlags.ContainerInherit,
-                        PropagationFlags.NoPropagateInherit, AccessControlType.Allow));
-                    directoryInfo.SetAccessControl(directorySecurity);
                 }
                 return tempPath;
             }
