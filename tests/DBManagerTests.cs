@@ -38,6 +38,7 @@ namespace Tests {
                                       "ann", "Complete", new DateTime(2024, 1, 2));
             DataTable history = DBManager.GetDataTable("select dCompleted from tbl_historymaster where tStatus = 'Complete' AND tUsername = ? ORDER BY dCompleted DESC", "ann");
             Assert.Equal(new DateTime(2024, 1, 2), (DateTime)history.Rows[0][0]);
+            Assert.Equal("Complete", DBManager.ExecuteOne("select tStatus from tbl_historymaster where tUsername = ? and dCompleted = ?", "ann", new DateTime(2024, 1, 2))["tStatus"]);
 
             DBManager.ExecuteNonQuery("insert into tbl_protect (tFname) values (?)", "/a.txt");
             Assert.Equal(1, DBManager.ExecuteNonQuery("update tbl_protect set tFname = ? where tFname = ?", "/b.txt", "/a.txt"));

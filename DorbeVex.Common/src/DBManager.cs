@@ -239,8 +239,10 @@ namespace DorbeVex.Common {
 
         /// <summary>
         /// table and pkName go into the SQL text verbatim; only pkValue is bound as a parameter.
+        /// Named apart from ExecuteOne(sql, parameters), which a query with two parameters, the
+        /// first a string, would otherwise never reach.
         /// </summary>
-        public static DatabaseRow ExecuteOne(string table, string pkName, object pkValue) {
+        public static DatabaseRow ExecuteOneByKey(string table, string pkName, object pkValue) {
             string sql = string.Format(@"SELECT * FROM {0} WHERE {1} = ?", table, pkName);
             var result = ExecuteQuery(sql, true, pkValue);
             return result.Count > 0 ? result[0] : null;
