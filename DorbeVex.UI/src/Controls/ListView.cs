@@ -233,6 +233,7 @@ namespace DorbeVex.UI.Controls
 					TextRenderer.DrawText(e.Graphics, e.SubItem.Text, e.Item.Font, e.Bounds, e.Item.ForeColor, TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.WordEllipsis);
 				}
 			}
+			solidBrush.Dispose();
 			ColumnHeader columnHeader = e.Header as ColumnHeader;
 			// The marker needs a ColumnHeader of this library's type with DrawTriangle set, and is
 			// skipped for empty cells.
