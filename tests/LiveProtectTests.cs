@@ -5,6 +5,7 @@ namespace Tests {
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Threading;
     using DorbeVex.Common;
     using DorbeVex.Library.WSClientService;
@@ -59,6 +60,19 @@ namespace Tests {
             string next = NewFile("next.txt");
             Assert.Throws<Win32Exception>(() => engine.WriteFileAndStartLiveProtect(next));
             Assert.Equal(new[] { kept, next }.OrderBy(f => f), File.ReadAllLines(list).OrderBy(f => f));
+        }
+
+        [Fact]
+        public void WhenTheAgentExitsTheQueueIsWrittenAndAFailedRelaunchThrowsNothing() {
+            new Account(Login, "pw");
+            string late = NewFile("late.txt");
+            var queue = new StringCollection { late };
+            // The agent's Exited handler, which runs on a thread-pool thread: the relaunch finds no
+            // agent in the test host's folder.
+            typeof(ValsafenUploadAgentProcess).GetMethod("OnExited", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new ValsafenUploadAgentProcess(queue), new object[] { null, EventArgs.Empty });
+            Assert.Equal(new[] { late }, File.ReadAllLines(list));
+            Assert.Empty(queue);
         }
 
         [Fact]

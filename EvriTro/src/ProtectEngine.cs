@@ -29,7 +29,8 @@ namespace EvriTro
             if (ValsafenUploadAgentProcess.ValsafenUploadAgentIsRuning)
             {
                 // Duplicates are not filtered, so a file changed twice is added twice.
-                _filesToProtect.Add(fileName);
+                lock (_filesToProtect.SyncRoot)
+                    _filesToProtect.Add(fileName);
                 Program.Log.Info("File [{0}] was added to strings collection", fileName);
             }
             else

@@ -61,22 +61,26 @@ namespace EvriTro
         {
             if (_filesToProtect != null && _filesToProtect.Count > 0)
             {
-                if (Program.Log.IsDebugEnabled)
+                // The watcher's threads add to the list under the same lock.
+                lock (_filesToProtect.SyncRoot)
                 {
-                    var files = new string[_filesToProtect.Count];
-                    _filesToProtect.CopyTo(files, 0);
-                    Program.Log.Debug("Writing files into LiveBackup: [{0}]", string.Join("; ", files));
+                    if (Program.Log.IsDebugEnabled)
+                    {
+                        var files = new string[_filesToProtect.Count];
+                        _filesToProtect.CopyTo(files, 0);
+                        Program.Log.Debug("Writing files into LiveBackup: [{0}]", string.Join("; ", files));
+                    }
+                    var valsafenAccount = new SOSLibrary.Account(Program.Login);
+                    // Files are written before the table export and the launch so this run of the
+                    // agent picks them up. The list is cleared only after every write succeeds, so
+                    // an exception leaves it intact.
+                    foreach (var file in _filesToProtect)
+                    {
+                        SOSLibrary.SosClasses.LiveProtect.WriteFileIntoLiveBackup(file, valsafenAccount);
+                    }
+                    Program.Log.Info("Clear FilesToProtect list");
+                    _filesToProtect.Clear();
                 }
-                var valsafenAccount = new SOSLibrary.Account(Program.Login);
-                // Files are written before the table export and the launch so this run of the
-                // agent picks them up. The list is cleared only after every write succeeds, so an
-                // exception leaves it intact.
-                foreach (var file in _filesToProtect)
-                {
-                    SOSLibrary.SosClasses.LiveProtect.WriteFileIntoLiveBackup(file, valsafenAccount);
-                }
-                Program.Log.Info("Clear FilesToProtect list");
-                _filesToProtect.Clear();
             }
             Program.Log.Info("Call ExportDataFromtbl_liveBackupFilesToBeProcessed");
             SOSLibrary.SosClasses.LiveProtect.ExportDataFromtbl_liveBackupFilesToBeProcessed(Program.Login);
@@ -106,11 +110,23 @@ namespace EvriTro
                 Program.Log.Info("Not all files were protected");
                 if (Program.Log.IsWarnEnabled)
                 {
-                    var files = new string[_filesToProtect.Count];
-                    _filesToProtect.CopyTo(files, 0);
+                    string[] files;
+                    lock (_filesToProtect.SyncRoot)
+                    {
+                        files = new string[_filesToProtect.Count];
+                        _filesToProtect.CopyTo(files, 0);
+                    }
                     Program.Log.Warn("The following were not protected: [{0}]", string.Join("; ", files));
                 }
-                Start();
+                // An exception here would end the program: the files stay queued for the next start.
+                try
+                {
+                    Start();
+                }
+                catch (Exception ex)
+                {
+                    Program.Log.Error(ex);
+                }
             }
         }
     }
