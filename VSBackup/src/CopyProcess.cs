@@ -19,6 +19,10 @@ namespace VSBackup
 		private Thread _copyThread = null;
 		private CopyFileProcess _currentFileProcess = null;
 		/// <summary>
+		/// Reset while the copy is paused; the copy thread waits on it before each file.
+		/// </summary>
+		private readonly ManualResetEvent _running = new ManualResetEvent(true);
+		/// <summary>
 		/// Keyed by source and destination joined together, so the same pair is queued once;
 		/// Hashtable order decides the copy order, not the order of adding.
 		/// </summary>
@@ -243,6 +247,8 @@ namespace VSBackup
 				lock (this)
 				{
 					// A new thread is made per run; IsActive turns false once CopyThread returns.
+					// A pause left over from an earlier run does not hold this one.
+					_running.Set();
 					ThreadStart start= new ThreadStart(CopyThread);
 					_copyThread = new Thread(start);
 					_copyThread.Start();
@@ -293,9 +299,10 @@ namespace VSBackup
                 
 			try
 			{
-				// Thread.Suspend stops the copy thread wherever it is; the file process is also
-				// told to pause so its callback waits.
-				_copyThread.Suspend();
+				// The copy thread waits before its next file; the file process is told to pause
+				// so its callback waits. The thread is not suspended, so it never stops while
+				// holding a lock that Pause or Cancel takes.
+				_running.Reset();
 				if (_currentFileProcess != null)
 					_currentFileProcess.Pause();
 			}
@@ -309,17 +316,17 @@ namespace VSBackup
 
 		public void Resume()
 		{
-			// Only a paused copy is resumed: Thread.Resume throws for a thread that is not
-			// suspended, as when CancelCopy (Cancel, then Resume) stops a running copy.
-			if (!IsActive || (_copyThread.ThreadState & (ThreadState.Suspended | ThreadState.SuspendRequested)) == 0)
+			// Only a paused copy is resumed, not one that CancelCopy (Cancel, then Resume)
+			// stops while it runs.
+			if (!IsActive || _running.WaitOne(0))
 				return;
 
 			string sMess;
 
 			try
 			{
-				// Resumes the thread first so the file process can act on its own resume flag.
-				_copyThread.Resume();
+				// Lets the thread go on to its next file and the file process go on with its own.
+				_running.Set();
 				if (_currentFileProcess != null)
 					_currentFileProcess.Resume();
 			}
@@ -356,6 +363,7 @@ namespace VSBackup
 					// Start and complete are raised on the copy thread, once per file.
 					if (OnCopyStart != null)
 						OnCopyStart(fromName, toName);
+					_running.WaitOne();
 					CopyResult retval = copyFile.Copy();
 
 					if (OnCopyComplete != null)
