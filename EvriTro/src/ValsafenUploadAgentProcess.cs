@@ -118,7 +118,8 @@ namespace EvriTro
                     }
                     Program.Log.Warn("The following were not protected: [{0}]", string.Join("; ", files));
                 }
-                // An exception here would end the program: the files stay queued for the next start.
+                // An exception here would end the program. A failed write leaves the files queued;
+                // a failed launch leaves them written for the agent's next run.
                 try
                 {
                     Start();
